@@ -1,0 +1,39 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class csLevelData
+{
+    public string id;
+    public string title;
+    public int difficulty;
+    public List<string> hints;
+    public List<string> blocks;
+    private int hintCounter;
+    public int catTarget;
+    public int goldTarget;
+    public int status; // 0 = NOT completed, 1 = COMPLETED
+    public bool completed;
+    public bool flag;
+    public int floatIslandIndex;
+    /// <summary>
+    /// Returns the current hint text and its position, e.g. "2/3" for the second of three hints,
+    /// then wraps the counter back to 0 after the last one. Throws if hints is empty.
+    /// </summary>
+    public List<string> GetNextHint()
+    {
+        string s1 = (this.hints[this.hintCounter] as string);
+        string s2 = (this.hintCounter + 1).ToString() + "/" + this.hints.Count.ToString();
+        this.hintCounter++;
+        if(this.hintCounter >= this.hints.Count)
+        {
+            this.hintCounter = 0;
+        }
+        List<string> li = new List<string>();
+        li.Add(s1);
+        li.Add(s2);
+        return li;
+    }
+}
+public partial class csLevelManager : MonoBehaviour
+{
+}

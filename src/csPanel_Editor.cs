@@ -1,0 +1,302 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Rendering;
+using UnityEngine.UI;
+
+public partial class csPanel_Editor : MonoBehaviour
+{
+    /// <summary>
+    /// Level editor: the board is held as LevelData.blocks, a square list of strings with one
+    /// letter per block, and every edit rebuilds the board from it.
+    /// </summary>
+    public static csPanel_Editor _;
+    public GameObject Panel_BlockButtons;
+    public GameObject Panel_BoardButtons;
+
+    public GameObject Text_BlockDescription;
+    public GameObject Text_Feedback;
+    public GameObject Image_PenIndicator;
+
+    public List<GameObject> BoardManagementButtons;
+    public List<GameObject> BlockTypeButtons;
+    public List<GameObject> BlockSelectors;
+    public List<string> BlockLetters;
+
+    public csLevelData LevelData;
+
+    public csBlockTypeData penBTD;
+    public csBlock focussedBlock;
+
+    /// <summary>
+    /// Unlike the other singletons it takes the latest instance and keeps no copy across scenes.
+    /// </summary>
+    private void Awake()
+    {
+        _ = this;
+    }
+    public void OnShown()
+    {
+        StartCoroutine(CoOnShown());
+    }
+    public IEnumerator CoOnShown()
+    {
+
+        // Waits one frame so the panel is active before the board and buttons are built.
+        yield return 0;
+        csCurrentLevel._gameType = csCurrentLevel.GameTypes.Editor;
+        DrawButtons();
+        DrawBoard();
+        // set the active pen
+        UpdatePenBTD(BlockTypeButtons.First().GetComponent<csButtonEditor>());
+        csGirl.HideGirl();
+        Debug.Log("Editor btd: " + penBTD.name.ToString());
+    }
+
+    /// <summary>
+    /// Destroys the generated buttons so the next opening starts without duplicates.
+    /// </summary>
+    public void OnExit()
+    {
+        BoardManagementButtons.ForEach(x => Destroy(x));
+        BlockTypeButtons.ForEach(x => Destroy(x));
+        gameObject.SetActive(false);
+    }
+    /// <summary>
+    /// Builds a size by size grid filled with one letter; size 3 with '#' gives "###" three times.
+    /// </summary>
+    public List<string> getBlankELD(char letter, int size)
+    {
+        List<string> result = new List<string>();
+        for (int r = 0; r < size; r++)
+        {
+            result.Add("".PadRight(size, letter));
+        }
+        return result;
+    }
+    public void UpdatePenBTD(csButtonEditor btn)
+    {
+        penBTD = csStatics.GetBlockTypeFromLetter(btn.letter);
+        string s = "<b>" + penBTD.name.ToString() + "</b>" + "\r\n" + penBTD.description.Replace("<br>", "\r\n");
+        Text_BlockDescription.GetComponent<Text>().text = s;
+
+        Image_PenIndicator.transform.position = btn.gameObject.transform.position;
+
+    }
+
+    /// <summary>
+    /// With no level loaded, the editor starts from a blank 7 by 7 board.
+    /// </summary>
+    public void DrawBoard()
+    {
+        Debug.Log("Draw Editor Board.");
+        if (LevelData == null)
+        {
+            LevelData = new csLevelData();
+            LevelData.blocks = getBlankELD(' ', 7);
+        }
+
+        RebuildEditorFromString();
+
+
+
+    }
+    /// <summary>
+    /// Clears the board and object pools before building, so blocks from the earlier layout are not
+    /// left behind.
+    /// </summary>
+    public void RebuildEditorFromString()
+    {
+        csBlockManager.ClearLevel();
+        csBlockRendering.ClearObjectPools();
+        csBlockManager.BuildLevel(LevelData);
+        csBoard._.gameObject.SetActive(true);
+
+        // focus on mid
+        int focus = Mathf.FloorToInt(csBlockManager.slots.Count / 2);
+        focussedBlock = csBlockManager.slots[focus][focus].block;
+        csCamera.ZoomToBlock(focussedBlock, true);
+
+        csBlockRendering.RenderBlocks();
+
+        GameObject prefab = Resources.Load<GameObject>("Prefabs/EditorBlockSelector");
+        foreach (var rowOfBlocks in csBlockManager.blocks)
+        {
+            foreach (var block in rowOfBlocks)
+            {
+                foreach (GameObject floor in block.goFloors)
+                {
+                    // One selector per floor object, so every visible floor of a block takes
+                    // clicks.
+                    GameObject blockSelector = Instantiate(prefab, floor.transform);
+                    blockSelector.GetComponent<csButtonEditorSelector>().block = block;
+                    BlockSelectors.Add(blockSelector);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Rebuilds the strings row by row from the slots; each block letter is expected to be one
+    /// character, or rows lose their shape.
+    /// </summary>
+    public void ResetStringFromBlocks()
+    {
+        LevelData.blocks = new List<string>();
+        foreach (List<csSlot> slotRow in csBlockManager.slots)
+        {
+            string row = "";
+            foreach (csSlot slot in slotRow)
+            {
+                row += slot.block.letter;
+            }
+            LevelData.blocks.Add(row);
+        }
+    }
+
+    public void Btn_Load()
+    {
+
+    }
+    public void Btn_Save()
+    {
+
+    }
+    /// <summary>
+    /// Reads the board first so painted blocks survive; adds a blank column and row, up to 15 by
+    /// 15.
+    /// </summary>
+    public void Btn_Bigger()
+    {
+
+        ResetStringFromBlocks();
+        int newSize = LevelData.blocks.Count + 1;
+        if (newSize > 15)
+            return;
+
+        for (int x = 0; x < LevelData.blocks.Count; x++)
+        {
+            LevelData.blocks[x] += " ";
+
+        }
+        var lastLine = "".PadRight(newSize, ' ');
+        LevelData.blocks.Add(lastLine);
+        RebuildEditorFromString();
+    }
+    /// <summary>
+    /// Cuts the last column and row, down to 5 by 5; whatever was painted there is lost.
+    /// </summary>
+    public void Btn_Smaller()
+    {
+
+        int newSize = LevelData.blocks.Count - 1;
+        if (newSize < 5)
+            return;
+        for (int x = 0; x < LevelData.blocks.Count; x++)
+        {
+            LevelData.blocks[x] = LevelData.blocks[x].Substring(0, newSize);
+        }
+        LevelData.blocks.RemoveAt(LevelData.blocks.Count - 1);
+        RebuildEditorFromString();
+    }
+    /// <summary>
+    /// Writes each row as a quoted string followed by a comma and line break, ready to paste into a
+    /// string list.
+    /// </summary>
+    public void Btn_Export()
+    {
+        string s = "";
+        foreach (var item in LevelData.blocks)
+        {
+            s += "\"" + item + "\",\r\n";
+        }
+        GUIUtility.systemCopyBuffer = s;
+        StartCoroutine(ShowFeedback("Exported to clipboard."));
+    }
+    public void Btn_Import()
+    {
+
+        // Splitting on commas and removing quotes and line breaks turns the export format back
+        // into rows; a trailing comma leaves one empty piece, dropped below.
+        var newLDList = GUIUtility.systemCopyBuffer.Split(',').ToList();
+        for (int x = 0; x < newLDList.Count(); x++)
+        {
+            // cut the bits that are not useful to non-coders
+            newLDList[x] = newLDList[x].Trim().Replace("\"", "").Replace("\"", "").Replace("\r\n", ""); ;
+        }
+
+        // remove surplus at the end of the list
+        if (newLDList[newLDList.Count() - 1] == "")
+            newLDList.RemoveAt(newLDList.Count() - 1);
+
+        // check for crazy strings
+        int inSize = newLDList.Count();
+        // Accepts only a square board: n rows of n letters each; anything else is logged and the
+        // current board is kept.
+        for (int x = 0; x < inSize; x++)
+        {
+            if (newLDList[x].Length != inSize && x < inSize)
+            {
+                Debug.LogError("Bad string level length: " + newLDList[x].Length.ToString()+ " "+ inSize.ToString());
+                return;
+            }
+        }
+
+        LevelData.blocks = newLDList;
+
+        Debug.Log("Import and build: " + newLDList);
+        RebuildEditorFromString();
+        StartCoroutine(ShowFeedback("Imported from clipboard."));
+    }
+
+    public void Btn_Fill()
+    {
+        // Fills the board with the pen letter at the current size; char.Parse needs that letter to
+        // be exactly one character.
+        LevelData.blocks = getBlankELD(char.Parse(penBTD.letter), LevelData.blocks.Count);
+        RebuildEditorFromString();
+    }
+
+    public void Btn_Clear()
+    {
+        LevelData.blocks = getBlankELD(' ', LevelData.blocks.Count);
+        RebuildEditorFromString();
+    }
+
+    public void Btn_MoveUp()
+    {
+        Debug.Log("move up");
+        // Moves the camera focus to a neighbouring block; an edge block without that neighbour has
+        // nothing to read here.
+        focussedBlock = focussedBlock.slot.neighUp.block;
+        csCamera.ZoomToBlock(focussedBlock, false);
+
+    }
+    public void Btn_MoveDown()
+    {
+        focussedBlock = focussedBlock.slot.neighDown.block;
+        csCamera.ZoomToBlock(focussedBlock, false);
+    }
+    public void Btn_MoveRight()
+    {
+        focussedBlock = focussedBlock.slot.neighRight.block;
+        csCamera.ZoomToBlock(focussedBlock, false);
+    }
+    public void Btn_MoveLeft()
+    {
+        focussedBlock = focussedBlock.slot.neighLeft.block;
+        csCamera.ZoomToBlock(focussedBlock, false);
+    }
+    /// <summary>
+    /// Shows the message for two seconds by toggling the parent of the text, which holds its
+    /// background.
+    /// </summary>
+    public IEnumerator ShowFeedback(string s)
+    {
+        Text_Feedback.transform.parent.gameObject.SetActive(true);
+        Text_Feedback.GetComponent<Text>().text = s;
+        yield return new WaitForSeconds(2);
+        Text_Feedback.transform.parent.gameObject.SetActive(false);
+    }
+}

@@ -89,7 +89,7 @@ public class csBlock
 		item = new csItem();
 		// A floor type gets an Empty item; any other type gets a Space floor with itself as the
 		// item.
-		if (btd.role == csStatics.blockRoles.Floor)
+		if (btd.role == csStatics.blockTypeRoles.Floor)
 		{
 			btd.PopulateFloor(floor);
 			csStatics.GetBlockTypeFromName(csStatics.blockTypeNames.Empty).PopulateItemDefaults(item);
@@ -521,7 +521,7 @@ public class csBlock
 				{
 					csCurrentLevel._DeadCount_Cats++;
 					csPanelManager._.ShowPrompt(csDialogs.promptNames.DeadCat);
-					csPanelManager.ShowTogglablePanel(csPanelManager.PanelStates.WarnImpossible, closeOthers: false);
+					csPanelManager.ShowTogglablePanel(csPanelManager.PanelStates.WarnImpossible, hide: false);
 				}
 				else
 				{
@@ -534,7 +534,7 @@ public class csBlock
 				{
 					csCurrentLevel._DeadCount_Gold++;
 					csPanelManager._.ShowPrompt(csDialogs.promptNames.DeadGold);
-					csPanelManager.ShowTogglablePanel(csPanelManager.PanelStates.WarnImpossible, closeOthers: false);
+					csPanelManager.ShowTogglablePanel(csPanelManager.PanelStates.WarnImpossible, hide: false);
 				}
 				else
 				{
@@ -717,7 +717,7 @@ public class csBlock
 			break;
 		case csStatics.blockTypeNames.Cat:
 		case csStatics.blockTypeNames.Cat_Sleeping:
-			csBloomEffect.Spawn(csGirl.go.transform.position, bUseSound: false);
+			csBloomEffect.Spawn(csGirl.go.transform.position);
 			csCurrentLevel._Count_Cats++;
 			csPanel_SideGame._.UpdateCats(csCurrentLevel._Count_Cats, csBlockManager.levelData.catTarget);
 			Debug.Log("cat count: " + csBlockManager.GetCount_CatsAndGold());

@@ -173,7 +173,7 @@ public class csFloat_CanvasManager : MonoBehaviour {
 
 		csLevelSelectHints.HintNames ch =
 			csLevelSelectHints.GetNextHintName();
-		if (ch != csLevelSelectHints.HintNames.NULL) {
+		if (ch != csLevelSelectHints.HintNames.None) {
 			panel_levelSelectHints.SetActive(true);
 			csLevelSelectHints.ShowHint(ch);
 

@@ -114,8 +114,8 @@ public class csMain : MonoBehaviour
 						_.BeginLife();
 						break;
 					}
-					case csCurrentLevel.RPGameStates.Finished:
-					case csCurrentLevel.RPGameStates.BlockDied:
+					case csCurrentLevel.RPGameStates.Won:
+					case csCurrentLevel.RPGameStates.Lost:
 					{
 						csPanelManager.changePanel(csPanelManager.PanelStates.RandomPlay_Finished);
 						break;

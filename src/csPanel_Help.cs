@@ -32,7 +32,7 @@ public class csPanel_Help : MonoBehaviour
             List<csBlockTypeData>    typeBlocks  =   null;
             switch(type)
             {
-                case 0: origType    =   this.origHelpItem_Blocks;    typeBlocks  =       csStatics.blockTypes.Where(x=>x.role    ==   csStatics.blockTypeRoles.Neutral    ||  x.role  ==  csStatics.blockTypeRoles.Item).ToList();  break;
+                case 0: origType    =   this.origHelpItem_Blocks;    typeBlocks  =       csStatics.blockTypes.Where(x=>x.role    ==   csStatics.blockTypeRoles.Floor    ||  x.role  ==  csStatics.blockTypeRoles.Item).ToList();  break;
                 case 1: origType    =   this.origHelpItem_Animals;   typeBlocks  =       csStatics.blockTypes.Where(x=>x.role    ==   csStatics.blockTypeRoles.Animal     ).ToList();  break;
                 case 2: origType    =   this.origHelpItem_Powers;    typeBlocks  =       csStatics.blockTypes.Where(x=>x.role    ==   csStatics.blockTypeRoles.Power      ).ToList();  break;
             }

@@ -401,6 +401,7 @@ public partial class csPanelManager : MonoBehaviour {
     public void LevelSelect_PressPlay()
     {
         csSounds.PlaySound(csSounds.SoundNames.ButtonDown);
+        csCurrentLevel._gameType = csCurrentLevel.GameTypes.StandardLevels;
         csMain._.BeginGame();
     }
 
@@ -449,5 +450,53 @@ public partial class csPanelManager : MonoBehaviour {
     public void Game_PressZoomOut()
     {
         csCamera._.Zoom_Inc(-0.3f);
+    }
+
+    /// <summary>
+    /// The one switch between panels. Root panels replace each other (None hides them all);
+    /// overlays open over Panel_Playing, and Playing closes them. Animated overlays slide in and
+    /// out; each panel's show method runs once it is active, since its singleton is set in Awake.
+    /// </summary>
+    public static void changePanel(PanelStates newState)
+    {
+        if (panelState == PanelStates.Editor)
+        {
+            csPanel_Editor._.OnExit();
+        }
+        panelState = newState;
+        timeLastChangedPanel = Time.time;
+
+        // The overlay being left slides out, which hides it at the end.
+        if (activeGamePanel != null && activeGamePanel.activeSelf && activeGamePanel.name != "Panel_" + newState.ToString()
+            && activeGamePanel.GetComponent<csAnimatedPanel>() != null)
+        {
+            _.StartCoroutine(activeGamePanel.GetComponent<csAnimatedPanel>().CoAnim(false));
+        }
+
+        if (modalGamePanels.Contains(newState))
+        {
+            SetActiveGamePanel(newState);
+            if (activeGamePanel.GetComponent<csAnimatedPanel>() != null)
+                _.StartCoroutine(activeGamePanel.GetComponent<csAnimatedPanel>().CoAnim(true));
+        }
+        else
+        {
+            SetActiveRootPanel(newState);
+            if (newState == PanelStates.Playing)
+                SetActiveGamePanel(PanelStates.None);
+        }
+
+        switch (newState)
+        {
+            case PanelStates.Menu: csPanel_Menu._.OnShown(); break;
+            case PanelStates.LevelSelect: csPanel_LevelSelect.UpdateLevelChoice(); break;
+            case PanelStates.Editor: csPanel_Editor._.OnShown(); break;
+            case PanelStates.RandomPlay: csPanel_RandomPlay._.OnShown(); break;
+            case PanelStates.Options: csPanel_Options._.OnShown(); break;
+            case PanelStates.RandomPlay_Finished: csPanel_RandomPlay_Finished._.OnShown(); break;
+            case PanelStates.Paused: csPanel_Paused._.OnShown(); break;
+            case PanelStates.WinLevel: csPanel_WinLevel._.OnShown(); break;
+            case PanelStates.Hints: csPanel_Hints._.SetHintText(); break;
+        }
     }
 }

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.Rendering;
 using UnityEngine.UI;
 
@@ -52,6 +53,41 @@ public partial class csPanel_Editor : MonoBehaviour
         UpdatePenBTD(BlockTypeButtons.First().GetComponent<csButtonEditor>());
         csGirl.HideGirl();
         Debug.Log("Editor btd: " + penBTD.name.ToString());
+    }
+
+    /// <summary>
+    /// Makes the palette, one button per block type in BlockData order, then the board buttons.
+    /// OnExit destroys them, so the lists start afresh.
+    /// </summary>
+    public void DrawButtons()
+    {
+        BlockTypeButtons = new List<GameObject>();
+        BlockLetters = new List<string>();
+        BoardManagementButtons = new List<GameObject>();
+        foreach (csBlockTypeData btd in csStatics.blockTypes)
+        {
+            GameObject btn = MakeButton(Panel_BlockButtons, "Btn_Block_" + btd.name, btd.label);
+            btn.AddComponent<csButtonEditor>().letter = btd.letter;
+            BlockLetters.Add(btd.letter);
+            BlockTypeButtons.Add(btn);
+        }
+        var actions = new (string, UnityAction)[] { ("Bigger", Btn_Bigger), ("Smaller", Btn_Smaller), ("Fill", Btn_Fill),
+            ("Clear", Btn_Clear), ("Export", Btn_Export), ("Import", Btn_Import), ("Save", Btn_Save), ("Load", Btn_Load),
+            ("MoveUp", Btn_MoveUp), ("MoveDown", Btn_MoveDown), ("MoveLeft", Btn_MoveLeft), ("MoveRight", Btn_MoveRight),
+            ("Play", csPanelManager._.PlayEditor), ("Back", csPanelManager._.ShowMenu) };
+        foreach (var (caption, action) in actions)
+        {
+            GameObject btn = MakeButton(Panel_BoardButtons, "Btn_" + caption, caption);
+            btn.GetComponent<Button>().onClick.AddListener(action);
+            BoardManagementButtons.Add(btn);
+        }
+    }
+    GameObject MakeButton(GameObject panel, string name, string caption)
+    {
+        GameObject btn = Instantiate(Resources.Load<GameObject>("Prefabs/EditorButton"), panel.transform);
+        btn.name = name;
+        btn.transform.GetChild(0).GetComponent<Text>().text = caption;
+        return btn;
     }
 
     /// <summary>
@@ -155,13 +191,18 @@ public partial class csPanel_Editor : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Save and Load keep the export text in PlayerPrefs; with nothing saved the board stays.
+    /// </summary>
     public void Btn_Load()
     {
-
+        if (PlayerPrefs.HasKey("EditorLevel"))
+            ImportFromString(PlayerPrefs.GetString("EditorLevel"), "Loaded.");
     }
     public void Btn_Save()
     {
-
+        PlayerPrefs.SetString("EditorLevel", GetExportString());
+        StartCoroutine(ShowFeedback("Saved."));
     }
     /// <summary>
     /// Reads the board first so painted blocks survive; adds a blank column and row, up to 15 by
@@ -206,20 +247,28 @@ public partial class csPanel_Editor : MonoBehaviour
     /// </summary>
     public void Btn_Export()
     {
+        GUIUtility.systemCopyBuffer = GetExportString();
+        StartCoroutine(ShowFeedback("Exported to clipboard."));
+    }
+    string GetExportString()
+    {
         string s = "";
         foreach (var item in LevelData.blocks)
         {
             s += "\"" + item + "\",\r\n";
         }
-        GUIUtility.systemCopyBuffer = s;
-        StartCoroutine(ShowFeedback("Exported to clipboard."));
+        return s;
     }
     public void Btn_Import()
+    {
+        ImportFromString(GUIUtility.systemCopyBuffer, "Imported from clipboard.");
+    }
+    void ImportFromString(string text, string feedback)
     {
 
         // Splitting on commas and removing quotes and line breaks turns the export format back
         // into rows; a trailing comma leaves one empty piece, dropped below.
-        var newLDList = GUIUtility.systemCopyBuffer.Split(',').ToList();
+        var newLDList = text.Split(',').ToList();
         for (int x = 0; x < newLDList.Count(); x++)
         {
             // cut the bits that are not useful to non-coders
@@ -247,7 +296,7 @@ public partial class csPanel_Editor : MonoBehaviour
 
         Debug.Log("Import and build: " + newLDList);
         RebuildEditorFromString();
-        StartCoroutine(ShowFeedback("Imported from clipboard."));
+        StartCoroutine(ShowFeedback(feedback));
     }
 
     public void Btn_Fill()

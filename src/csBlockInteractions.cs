@@ -25,9 +25,9 @@ public class csBlockInteractions : MonoBehaviour
 		// walks from slotsFirstCol. Directions 0 to 3 here index neighs directly, unlike the
 		// 1-to-4 numbering used elsewhere in this class.
 		if (v.y == -1) { iDir = 0; bFirstOrAll = true; }
-		if (v.x == -1) { iDir = 1; }
+		if (v.x == -1) { iDir = 3; }
 		if (v.y == 1) { iDir = 2; bFirstOrAll = true; }
-		if (v.x == 1) { iDir = 3; }
+		if (v.x == 1) { iDir = 1; }
 		int i; int j;
 		for (i = 0; i < csBlockManager.levelSize; i++)
 		{
@@ -903,7 +903,7 @@ public class csBlockInteractions : MonoBehaviour
 					for (int d = 1; d <= 4; d++)
 					{
 						// Even directions are traced as horizontal beams and odd ones as vertical.
-						csBlock.LaserStatuses lstat = (d % 2 == 0) ? csBlock.LaserStatuses.Horizontal : csBlock.LaserStatuses.Vertical;
+						csBlock.LaserStatuses lstat = (d % 2 == 0) ? csBlock.LaserStatuses.Horiz : csBlock.LaserStatuses.Vert;
 						UpdateLaser(block, d, lstat);
 					}
 				}

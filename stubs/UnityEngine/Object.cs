@@ -47,11 +47,12 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t = 0f) { Engine.QueueDestroy(obj, t); }
         public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 
-        /// <summary>For a component, keeps its root object.</summary>
+        /// <summary>Keeps a root object (or a root object's component's object) through scene loads.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-            if (go != null) go.transform.root.gameObject.keepOnLoad = true;
+            if (go != null && go.transform.parent == null) go.keepOnLoad = true;
+            else Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
         }
 
         public static T FindObjectOfType<T>() where T : Object { return (T)Engine.FindObject(typeof(T)); }

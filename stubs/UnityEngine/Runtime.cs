@@ -107,8 +107,8 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
         public static Object Load(string path) { return Load(path, typeof(Object)); }
 
-        /// <summary>Registered prefabs, text files under the resources folder, and blank art named
-        /// after its path; anything else is null, as the engine gives.</summary>
+        /// <summary>Registered prefabs, files under the resources folder, and blank art named after
+        /// its path; anything else is null, as the engine gives.</summary>
         public static Object Load(string path, Type type)
         {
             GameObject prefab;
@@ -117,12 +117,16 @@ namespace UnityEngine
                 if (type.IsAssignableFrom(typeof(GameObject))) return prefab;
                 if (typeof(Component).IsAssignableFrom(type)) return prefab.GetComponent(type);
             }
-            if (type.IsAssignableFrom(typeof(TextAsset)))
+            string dir = Path.GetDirectoryName(Path.Combine(Engine.ResourcesFolder, path));
+            string file = Directory.Exists(dir)
+                ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*").OrderBy(f => f).FirstOrDefault() : null;
+            if (file != null)
             {
-                string dir = Path.GetDirectoryName(Path.Combine(Engine.ResourcesFolder, path));
-                string file = Directory.Exists(dir)
-                    ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*").OrderBy(f => f).FirstOrDefault() : null;
-                if (file != null) return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
+                // A file's kind comes from its ending: sound files are blank clips, the rest text.
+                Type kind = new[] { ".ogg", ".wav", ".mp3" }.Contains(Path.GetExtension(file)) ? typeof(AudioClip) : typeof(TextAsset);
+                if (kind == typeof(TextAsset) && type.IsAssignableFrom(kind))
+                    return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
+                if (type.IsAssignableFrom(kind)) type = kind;
             }
             if (art.Contains(type))
             {

@@ -165,8 +165,8 @@ public partial class csPanelManager : MonoBehaviour {
     }
     public void Update() {
         // MenuNext only acts in the "Game" scene, and only on level select, where it starts the
-        // chosen level.
-        if (csInputs.KeyDown_MenuNext() && ! disableMenuNext)
+        // chosen level. The flag is read first, as KeyDown_MenuNext sets it on a press.
+        if (! disableMenuNext && csInputs.KeyDown_MenuNext())
         {
             if (SceneManager.GetActiveScene().name == "Game")
             {
@@ -452,6 +452,7 @@ public partial class csPanelManager : MonoBehaviour {
         csCamera._.Zoom_Inc(-0.3f);
     }
 
+    static Coroutine slideOut;
     /// <summary>
     /// The one switch between panels. Root panels replace each other (None hides them all);
     /// overlays open over Panel_Playing, and Playing closes them. Animated overlays slide in and
@@ -470,11 +471,14 @@ public partial class csPanelManager : MonoBehaviour {
         if (activeGamePanel != null && activeGamePanel.activeSelf && activeGamePanel.name != "Panel_" + newState.ToString()
             && activeGamePanel.GetComponent<csAnimatedPanel>() != null)
         {
-            _.StartCoroutine(activeGamePanel.GetComponent<csAnimatedPanel>().CoAnim(false));
+            slideOut = _.StartCoroutine(activeGamePanel.GetComponent<csAnimatedPanel>().CoAnim(false));
         }
 
         if (modalGamePanels.Contains(newState))
         {
+            // Back before its slide-out has ended: that is stopped, or it would hide the panel.
+            if (slideOut != null && activeGamePanel != null && activeGamePanel.name == "Panel_" + newState.ToString())
+                _.StopCoroutine(slideOut);
             SetActiveGamePanel(newState);
             if (activeGamePanel.GetComponent<csAnimatedPanel>() != null)
                 _.StartCoroutine(activeGamePanel.GetComponent<csAnimatedPanel>().CoAnim(true));

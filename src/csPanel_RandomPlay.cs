@@ -52,8 +52,8 @@ public class csPanel_RandomPlay : MonoBehaviour
         this.size           =   13;
         int centre          =   Mathf.FloorToInt(size * 0.5f);
 
-        // This is integer division, so stagePerc is 0 for stages 0 to 9 and 1 only at stage 10.
-        this.stagePerc      =   stage/10;
+        // The run's stage as a share of its ten stages: 0.1 at stage 1, 1 at stage 10.
+        this.stagePerc      =   csCurrentLevel.stage/10f;
 
         // The board starts filled with "W", and each style then carves or paints over it.
         this.SetEmptyBoard("W");

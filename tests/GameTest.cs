@@ -19,10 +19,16 @@ public abstract class GameTest : IDisposable
 
     protected GameTest()
     {
+        GUIUtility.systemCopyBuffer = "";
+        Restart();
+    }
+
+    /// <summary>The program started again: only the PlayerPrefs file and the clipboard are kept.</summary>
+    protected void Restart()
+    {
         Engine.Reset();
         ResetStatics();
         PlayerPrefs.FilePath = prefsFile;
-        GUIUtility.systemCopyBuffer = "";
         UnityEngine.Random.InitState(1);
         output = Host.Init();
     }
@@ -86,6 +92,14 @@ public abstract class GameTest : IDisposable
         level.catTarget = rows.Sum(r => r.Count(ch => ch == 'G' || ch == 'S' || ch == 'T'));
         level.goldTarget = rows.Sum(r => r.Count(ch => ch == 'g'));
         PlayLevel(2);
+    }
+
+    /// <summary>Whether the object at this path (names from a root) is shown.</summary>
+    protected static bool Shown(string path)
+    {
+        string[] names = path.Split('/');
+        Transform t = Engine.RootObjects().First(g => g.name == names[0]).transform;
+        return t.Find(string.Join("/", names.Skip(1))).gameObject.activeInHierarchy;
     }
 
     /// <summary>The board as the host prints it: one letter a block, the girl as '$'.</summary>

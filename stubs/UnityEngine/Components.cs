@@ -60,7 +60,11 @@ namespace UnityEngine
         public float orthographicSize = 5;
         public bool orthographic;
         /// <summary>The first active camera.</summary>
-        public static Camera main { get { return Engine.FindObject<Camera>(); } }
+        public static Camera main
+        {
+            get { return _main != null && _main.isActiveAndEnabled ? _main : (_main = Engine.FindObject<Camera>()); }
+        }
+        static Camera _main;
     }
 
     public class Light : Behaviour

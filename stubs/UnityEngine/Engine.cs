@@ -76,7 +76,8 @@ namespace UnityEngine
         /// <summary>Destroys every object, clears input, output and time (scenes and prefabs stay).</summary>
         public static void Reset()
         {
-            foreach (GameObject go in objects.ToList()) DestroyNow(go);
+            foreach (GameObject go in objects.ToList()) DestroyNow(go, false);
+            Compact();
             objects.Clear(); behaviours.Clear(); coroutines.Clear(); destroyQueue.Clear();
             Output.Clear(); Errors.Clear();
             Input.Clear();
@@ -104,12 +105,9 @@ namespace UnityEngine
             RunCoroutines();
             foreach (MonoBehaviour b in list)
                 if (b.started && b.isActiveAndEnabled) Call(b, "LateUpdate");
-            foreach (var d in destroyQueue.ToList())
-            {
-                if (d.at > Time.time) continue;
-                destroyQueue.Remove(d);
-                DestroyNow(d.obj);
-            }
+            foreach (var d in destroyQueue.Where(d => d.at <= Time.time).ToList()) DestroyNow(d.obj, false);
+            destroyQueue.RemoveAll(d => d.at <= Time.time);
+            Compact();
         }
 
         static int Order(MonoBehaviour b)
@@ -126,7 +124,8 @@ namespace UnityEngine
                 Debug.LogError("Scene '" + name + "' couldn't be loaded: no builder is registered.");
                 return;
             }
-            foreach (GameObject go in RootObjects().Where(r => !r.keepOnLoad)) DestroyNow(go);
+            foreach (GameObject go in RootObjects().Where(r => !r.keepOnLoad)) DestroyNow(go, false);
+            Compact();
             activeScene = name;
             int first = objects.Count;
             building++;
@@ -265,33 +264,40 @@ namespace UnityEngine
             destroyQueue.Add((obj, Time.time + t));
         }
 
-        internal static void DestroyNow(Object obj)
+        static readonly HashSet<Transform> parentsToTidy = new HashSet<Transform>();
+
+        /// <summary>Destroys at once; compact false leaves the lists to be tidied by one Compact
+        /// after a batch, so a large board is cleared in one pass.</summary>
+        internal static void DestroyNow(Object obj, bool compact = true)
         {
             if (ReferenceEquals(obj, null) || obj.destroyed) return;
             if (obj is GameObject go)
             {
                 foreach (Transform t in go.transform.Tree().ToList())
                 {
-                    GameObject g = t.gameObject;
-                    foreach (Component c in g.components) Kill(c);
-                    g.destroyed = true;
-                    objects.Remove(g);
+                    foreach (Component c in t.gameObject.components) Kill(c);
+                    t.gameObject.destroyed = true;
                 }
-                if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
+                if (go.transform.parent != null) parentsToTidy.Add(go.transform.parent);
             }
-            else if (obj is Transform tr) DestroyNow(tr.gameObject);
+            else if (obj is Transform tr) DestroyNow(tr.gameObject, compact);
             else if (obj is Component c) { Kill(c); c.gameObject.components.Remove(c); }
             else obj.destroyed = true;
+            if (compact) Compact();
+        }
+
+        static void Compact()
+        {
+            objects.RemoveAll(o => o.destroyed);
+            behaviours.RemoveAll(b => b.destroyed);
+            StopCoroutines(c => c.owner.destroyed);
+            foreach (Transform p in parentsToTidy) p.children.RemoveAll(t => t.gameObject.destroyed);
+            parentsToTidy.Clear();
         }
 
         static void Kill(Component c)
         {
-            if (c is MonoBehaviour b)
-            {
-                if (b.awoken && !c.destroyed) Call(b, "OnDestroy");
-                behaviours.Remove(b);
-                StopCoroutines(x => x.owner == b);
-            }
+            if (c is MonoBehaviour b && b.awoken && !c.destroyed) Call(b, "OnDestroy");
             c.destroyed = true;
         }
 

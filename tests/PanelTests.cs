@@ -185,7 +185,7 @@ public class PanelTests : GameTest
     public void EachSoundPlaysItsClip_MusicStartsFadesAndStops()
     {
         ToMenu();
-        var silent = new[] { csSounds.SoundNames.Hint, csSounds.SoundNames.Gun, csSounds.SoundNames.Shh };
+        var silent = new[] { csSounds.SoundNames.Hint, csSounds.SoundNames.Gun, csSounds.SoundNames.Shh, csSounds.SoundNames.SonicAchievement };
         foreach (csSounds.SoundNames s in System.Enum.GetValues(typeof(csSounds.SoundNames)))
         {
             Run("call csSounds.PlaySound " + s);

@@ -81,7 +81,7 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; Engine.Output.Add(gameObject.name + ": play " + (clip == null ? "nothing" : clip.name)); }
         public void Stop() { if (isPlaying) Engine.Output.Add(gameObject.name + ": stop"); isPlaying = false; }
-        public void PlayOneShot(AudioClip c) { Engine.Output.Add(gameObject.name + ": play " + (c == null ? "nothing" : c.name)); }
+        public void PlayOneShot(AudioClip c) { if (c != null) Engine.Output.Add(gameObject.name + ": play " + c.name); }
     }
 }
 

@@ -128,7 +128,7 @@ namespace UnityEngine
                     return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
                 if (type.IsAssignableFrom(kind)) type = kind;
             }
-            if (art.Contains(type))
+            if (art.Contains(type) && Path.GetFileName(path) != "")
             {
                 Object o;
                 string key = type.Name + ":" + path;

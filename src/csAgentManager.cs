@@ -107,8 +107,9 @@ public class csAgentManager : MonoBehaviour {
                 if (blCurr.item.blockTypeName != csStatics.blockTypeNames.Empty && !blCurr.item.isFixed &&
                     csBlockInteractions.PushBlocks(thisBlock, thisBlock.item.dir, false)) {
                     csBlock.MoveItemIntoBlock(thisBlock, blCurr);
+                    blDestination = blCurr;
                     // After a push, the item moved into blCurr, so the rotation below applies to
-                    // the moved item.
+                    // the moved item, and blCurr is the cell marked as moved for this sweep.
                     thisBlock = blCurr;
                 }
 
@@ -308,10 +309,9 @@ public class csAgentManager : MonoBehaviour {
     public static void CatEscape(csBlock block) {
         var bFoundEs = false;
         var rcs = csHelpers.Get8Neighs(block);
-        // Loops over the count of Get8Neighs but indexes slot.neighs, and the first suitable cell
-        // wins.
+        // Looks through all eight neighbours, sides and diagonals, and the first suitable cell wins.
         for (var i = 0; i < rcs.Count; i++) {
-            var neigh = block.slot.neighs[i].block;
+            var neigh = rcs[i];
             var success = neigh.item.blockTypeName == csStatics.blockTypeNames.Empty &&
                           neigh.floor.blockTypeName != csStatics.blockTypeNames.Water &&
                           neigh.floor.blockTypeName != csStatics.blockTypeNames.Void && !neigh.item.containsCat;

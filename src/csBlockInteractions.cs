@@ -620,8 +620,9 @@ public class csBlockInteractions : MonoBehaviour
 			}
 			bool bSquashPlayer = false;
 			// Move from the far end back toward curBlock so each tile lands in a slot already
-			// cleared; going forward would overwrite tiles that have not moved yet.
-			for (int s = blocksButOne; s > 0; s--)
+			// cleared; going forward would overwrite tiles that have not moved yet. A swallowed
+			// last tile has already moved, so the loop starts one before it.
+			for (int s = bSwallowedPush ? blocksButOne - 1 : blocksButOne; s > 0; s--)
 			{
 
 				int oldR = csHelpers.constrainWrapBc(r + (int)v.y * s);

@@ -816,9 +816,11 @@ public partial class csGirl : MonoBehaviour
 
         csBlockManager.ClearScreenEffects();
         // In invincible mode, deaths stop here after the screen effects are cleared, and play goes
-        // on. Win, Quit, Restart, Next and Previous still continue.
+        // on: she is playing again, so she can move and a later life-over still counts. Win, Quit,
+        // Restart, Next and Previous still continue.
         if (csMain.invincible && !invincibleOn)
         {
+            csCurrentLevel._bPlaying = true;
             yield break;
         }
         switch (causeOfLifeOver)

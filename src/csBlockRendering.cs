@@ -148,7 +148,7 @@ public class csBlockRendering : MonoBehaviour {
                                 Render_Trap(block, 1);
                                 break;
                             case "KillBear":
-                            case "KillWolk":
+                            case "KillWolf":
                             case "KillBull":
                             case "KillSpider":
                             case "KillHatchling":

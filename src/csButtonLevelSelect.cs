@@ -15,7 +15,10 @@ public class csButtonLevelSelect : MonoBehaviour
 
     public void HandleClick()
     {
+        int oldLevelNum = csCurrentLevel.currentLevelNum;
         csCurrentLevel.currentLevelNum = levelNum;
         csPanel_LevelSelect.UpdateLevelChoice();
+        // The previously selected button is recoloured so it loses the highlight.
+        csPanel_LevelSelect.UpdateLevelSelector(oldLevelNum);
     }
 }

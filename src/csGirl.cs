@@ -790,11 +790,12 @@ public partial class csGirl : MonoBehaviour
 
             // Show the win panel.
             csPanelManager.changePanel(csPanelManager.PanelStates.WinLevel);
-            // If the level has not been completed before, register it and add its rewards.
+            // If a standard level has not been completed before, register it and add its rewards.
             csLevelData curLevel = csLevelManager.levelData[csCurrentLevel.currentLevelNum - 1];
-            // Rewards and the completed count are added only the first time a level is won. The
-            // completed flag is also saved under the level id.
-            if (!curLevel.completed)
+            // Rewards and the completed count are added only the first time a standard level is
+            // won; editor and random boards register nothing. The completed flag is also saved
+            // under the level id.
+            if (csCurrentLevel._gameType == csCurrentLevel.GameTypes.StandardLevels && !curLevel.completed)
             {
                 curLevel.completed = true;
 
@@ -891,6 +892,7 @@ public partial class csGirl : MonoBehaviour
             if(curBlock.item.blockTypeName != csStatics.blockTypeNames.Cat)
             {
                 csCurrentLevel._Count_Cats--;
+                csPanel_SideGame._.UpdateCats(csCurrentLevel._Count_Cats, csBlockManager.levelData.catTarget);
                 curBlock.item.SetItemType(csStatics.blockTypeNames.Cat);
                 csAgentManager.Move(curBlock);
             }

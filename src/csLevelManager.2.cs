@@ -4178,10 +4178,11 @@ public partial class csLevelManager : MonoBehaviour
         // targets in one pass.
         levelData.ForEach(x =>
         {
-            // Only spaces are stripped from the id. Titles that differ only in spacing would map
-            // to the same id and share one completion key. Renaming a title changes its key, so
-            // progress saved under the old key is no longer found.
-            x.id = (x.title).Replace(" ", "");
+            // Spaces and commas are stripped from the id, so the comma-separated saved progress
+            // keeps every id whole. Titles that differ only in spacing or commas would map to the
+            // same id and share one completion key. Renaming a title changes its key, so progress
+            // saved under the old key is no longer found.
+            x.id = (x.title).Replace(" ", "").Replace(",", "");
             // GetInt returns 0 for a missing key, so a level with no saved entry stays not
             // completed. Only the exact value 1 marks it completed, and no branch here ever sets
             // it back to false.

@@ -352,9 +352,9 @@ public partial class csPanelManager : MonoBehaviour {
     {
         csSounds.PlaySound(csSounds.SoundNames.ButtonDown);
         csCurrentLevel._gameType = csCurrentLevel.GameTypes.Random;
+        csCurrentLevel.ResetRandomPlay();
         csPanel_RandomPlay._.BuildRandomLevel();
 
-        csCurrentLevel.ResetRandomPlay();
         csMain._.BeginGame();
     }
     /// <summary>

@@ -1,5 +1,7 @@
 // The level editor and random play (jobs 11 and 12 of shared/JOBS.md), and the random play rules:
 // stages and lives.
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -100,6 +102,8 @@ public class EditorAndRandomPlayTests : GameTest
         Assert.Equal(PS.Playing, csPanelManager.panelState);
         Run("key 7", "wait 30");
         Assert.Equal(PS.WinLevel, csPanelManager.panelState);
+        Assert.False(csLevelManager.levelData[0].completed);     // an editor win registers no progress
+        Assert.Equal(new[] { 0, 0, 0 }, new[] { "Completed_", "CatCount", "CompletedCount" }.Select(k => PlayerPrefs.GetInt(k, 0)));
         Run("click Canvas/Panel_Playing/Panel_WinLevel/Btn_Next");
         Assert.Equal(PS.Editor, csPanelManager.panelState);
         Assert.Equal(Rows(7, " G     "), Board());
@@ -118,7 +122,11 @@ public class EditorAndRandomPlayTests : GameTest
         Assert.Contains("Text_MonsterDensity: 55%", output);
         Assert.Contains("Text_MonsterVariety: 100%", output);
 
-        Run("click Canvas/Panel_RandomPlay/Btn_Play");
+        TextWriter err = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(log);
+        try { Run("click Canvas/Panel_RandomPlay/Btn_Play"); } finally { Console.SetError(err); }
+        Assert.Contains("mons ct 3.935", log.ToString());          // built at stage 1: Lerp(3, 20, 0.1 * 0.55)
         Assert.Equal(PS.Playing, csPanelManager.panelState);
         string[] board = Board();
         Assert.Equal(13, board.Length);

@@ -119,7 +119,7 @@ public class MenuAndLevelSelectTests : GameTest
         Assert.Equal(new[] { pink, Color.green, Color.green, Color.white }, new[] { 1, 2, 156, 157 }.Select(ButtonColour));
         ClickLevel(5);
         Assert.Contains(Select + "SelectedLevel: Level: 5 | Nice To Be Popular | Difficulty: 1", output);
-        Assert.Equal(pink, ButtonColour(5));
+        Assert.Equal(new[] { Color.green, pink }, new[] { 1, 5 }.Select(ButtonColour));
         Run("click " + Select + "Btn_Back");
         Shown(PS.Menu);
         ToLevelSelect();

@@ -179,6 +179,11 @@ public class PanelTests : GameTest
 
         Run("click Canvas/Panel_Options/Btn_Reset", "click Canvas/Panel_Options/Btn_SaveProgress");
         Assert.Equal("CatCount_0,GoldCount_0,CompletedCount_0,", GUIUtility.systemCopyBuffer);
+
+        // Every level comes back, those whose titles hold commas too.
+        Run("call csLevelManager.ResetProgress true", "click Canvas/Panel_Options/Btn_SaveProgress",
+            "click Canvas/Panel_Options/Btn_Reset", "click Canvas/Panel_Options/Btn_LoadProgress");
+        Assert.Contains("Text_Progress: 162 levels complete. (100%)", output);
     }
 
     [Fact]

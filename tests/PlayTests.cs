@@ -241,6 +241,7 @@ public class PlayTests : GameTest
         Assert.StartsWith("Cats are not big fans of water", Shown("Canvas/Panel_Playing/Panel_Prompts/Text_Prompt") ?? "");
         Ok();
         Run("wait 20");
+        Assert.Equal("Cats: 0/2", Shown("Canvas/Panel_Playing/Panel_SideGame/Cats"));
         Assert.Equal(2, Enumerable.Range(0, 5).Sum(r => Enumerable.Range(0, 5).Count(c => csBlockManager.slots[r][c].block.item.containsCat)));
     }
 }

@@ -1,7 +1,5 @@
 // The level editor and random play (jobs 11 and 12 of shared/JOBS.md), and the random play rules:
 // stages and lives.
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -122,11 +120,7 @@ public class EditorAndRandomPlayTests : GameTest
         Assert.Contains("Text_MonsterDensity: 55%", output);
         Assert.Contains("Text_MonsterVariety: 100%", output);
 
-        TextWriter err = Console.Error;
-        StringWriter log = new StringWriter();
-        Console.SetError(log);
-        try { Run("click Canvas/Panel_RandomPlay/Btn_Play"); } finally { Console.SetError(err); }
-        Assert.Contains("mons ct 3.935", log.ToString());          // built at stage 1: Lerp(3, 20, 0.1 * 0.55)
+        Assert.Contains("mons ct 3.935", RunLogged("click Canvas/Panel_RandomPlay/Btn_Play"));          // built at stage 1: Lerp(3, 20, 0.1 * 0.55)
         Assert.Equal(PS.Playing, csPanelManager.panelState);
         string[] board = Board();
         Assert.Equal(13, board.Length);

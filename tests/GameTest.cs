@@ -67,6 +67,16 @@ public abstract class GameTest : IDisposable
         return output;
     }
 
+    /// <summary>Runs host commands and returns the engine log lines they wrote (standard error).</summary>
+    protected string RunLogged(params string[] commands)
+    {
+        TextWriter err = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(log);
+        try { Run(commands); } finally { Console.SetError(err); }
+        return log.ToString();
+    }
+
     /// <summary>The intro skipped: the Menu panel.</summary>
     protected void ToMenu()
     {

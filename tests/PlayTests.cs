@@ -2,7 +2,6 @@
 // directions, wrapping, climbing, ice, force arrows, jumps, water, winning and losing.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -163,11 +162,7 @@ public class PlayTests : GameTest
     public void DebugKeysDescribeCompleteAllWinAndGiveAllPowers()
     {
         PlayRows("     ", "     ", "     ", "     ", "S    ");
-        TextWriter err = Console.Error;
-        StringWriter log = new StringWriter();
-        Console.SetError(log);
-        try { Run("key 1"); } finally { Console.SetError(err); }
-        Assert.Contains("-Girl:\n2,2,_,0", log.ToString());
+        Assert.Contains("-Girl:\n2,2,_,0", RunLogged("key 1"));
 
         Run("key 9");
         Assert.StartsWith("Power: All", Shown("Canvas/Panel_Playing/Panel_Prompts/Text_Prompt") ?? "");

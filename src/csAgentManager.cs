@@ -226,7 +226,7 @@ public class csAgentManager : MonoBehaviour {
 
         // Landing on the player hits them one frame later, after the move has been rendered.
         if (blDestination.slot.r == csGirl.r && blDestination.slot.c == csGirl.c) {
-            csMain._.StartCoroutine(CoDelayedPlayerHitThis(thisBlock));
+            csMain._.StartCoroutine(CoDelayedPlayerHitThis(blDestination));
         }
     }
 

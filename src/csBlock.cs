@@ -108,8 +108,7 @@ public class csBlock
 		floor.SetFloorType(bl.floor.blockTypeName);
 		item.SetItemType(bl.item.blockTypeName);
 		item.SetItemVariables(bl.item);
-		// The item's parent block is set to the source block, not to this one.
-		item.parentBlock = bl;
+		item.parentBlock = this;
 	}
 
 	public static bool MoveItemIntoBlock(csBlock itemBlock, csBlock destBlock)
@@ -484,7 +483,7 @@ public class csBlock
 		{
 			// The floor status records what fell, for example "KillCat".
 			floor.floorStatus = "Kill" + item.blockTypeName;
-			Dies(CauseOfItemDeath.KilledByVoid);
+			Dies(CauseOfItemDeath.KilledByVoid, this);
 			csBlock.RemoveItem(this);
 			SetFloorAndItemType(csStatics.GetBlockTypeFromName(csStatics.blockTypeNames.Void));
 			csBlockInteractions.Need_CheckWaterPairs = true;
@@ -920,6 +919,7 @@ public class csBlock
 					blDeath.Dies(CauseOfItemDeath.KilledByWater);
 				}
 				csBlock.RemoveItem(blDeath);
+				blDeath.floor.SetFloorType(csStatics.blockTypeNames.Space);
 				break;
 			case csStatics.blockTypeNames.Wall:
 				if (blDeath.item.blockTypeName != csStatics.blockTypeNames.Empty)
@@ -940,7 +940,7 @@ public class csBlock
 				result = false;
 				break;
 			case csStatics.blockTypeNames.Gold:
-				blDeath.item.SetItemType(csStatics.blockTypeNames.Empty);
+				blDeath.item.SetItemType(csStatics.blockTypeNames.Gold);
 				result = false;
 				break;
 			case csStatics.blockTypeNames.Cat:

@@ -642,7 +642,7 @@ public class csBlockInteractions : MonoBehaviour
 			{
 				csGirl.PlayerMove(iDir, false, true);
 			}
-			if (v.y == 0) flagArBoForUpdatingRowCol(-1, c); else flagArBoForUpdatingRowCol(r, -1);
+			if (v.y == 0) flagArBoForUpdatingRowCol(r, -1); else flagArBoForUpdatingRowCol(-1, c);
 
 			Need_UpdateLasers = true;
 			Need_AnimalConfinements = true;

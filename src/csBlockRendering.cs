@@ -273,7 +273,7 @@ public class csBlockRendering : MonoBehaviour {
         for (int i = 0; i < csBlockRendering.quadrantCount; i++) {
             // Dimming is shown only in ortho mode, at half opacity. The block is then marked to be
             // updated again.
-            block.goItems[i].GetComponent<SpriteRenderer>().material.SetColor("_MainTex", new Color(1f, 1f, 1f, opacity));
+            block.goItems[i].GetComponent<SpriteRenderer>().material.SetColor("_Color", new Color(1f, 1f, 1f, opacity));
         }
         block._bNeedsUpdating = true;
     }

@@ -21,8 +21,8 @@ public class csBloomEffect : MonoBehaviour
     {
         goBloom = transform.Find("Bloom").gameObject;
         goBloom.transform.position = startPos;
-        // Scale is added each frame, not multiplied, so over 31 frames a big bloom grows by about
-        // 0.31 per axis and a small one by about 0.006.
+        // Scale is multiplied each frame, so over 31 frames a big bloom grows by about 36% and a
+        // small one by about 0.6%.
         if (big)
         {
             growSize = new Vector3(1.01f, 1.01f, 1.01f);
@@ -38,7 +38,7 @@ public class csBloomEffect : MonoBehaviour
         {
             frameCount++;
 
-            goBloom.transform.localScale += growSize;
+            goBloom.transform.localScale = Vector3.Scale(goBloom.transform.localScale, growSize);
 
             // Runs for 31 updates before the whole effect object is destroyed.
             if (frameCount > 30)

@@ -16,6 +16,7 @@ public class csEventSystem : MonoBehaviour
     public static bool muteNextOne;
     void Start()
     {
+        ev = GetComponent<EventSystem>();
         if (_ != null)
         {
             Destroy(gameObject);
@@ -23,8 +24,6 @@ public class csEventSystem : MonoBehaviour
         }
         _ = this;
         DontDestroyOnLoad(gameObject);
-
-        ev = GetComponent<EventSystem>();
     }
 
     private void Update()
@@ -36,7 +35,7 @@ public class csEventSystem : MonoBehaviour
             lastSelectedObject = ev.currentSelectedGameObject;
             return;
         }
-        if (ev.currentSelectedGameObject != lastSelectedObject)
+        if (ev.currentSelectedGameObject != lastSelectedObject && ev.currentSelectedGameObject != null)
         {
             // muteNextOne swallows exactly one selection change, the one caused by SelectQuietly.
             if (muteNextOne)

@@ -70,14 +70,14 @@ public class csFloatIsland_Camera : MonoBehaviour {
         csFloat_LevelTile chosenTile
             = csFloat_LevelTile.allTiles
             .FirstOrDefault(x => x.index == csCurrentLevel.currentLevelNum);
-        // When no tile matches the current level, activeTile stays unset and the UpdateActiveTile
-        // call below will fail.
+        // When no tile matches the current level, the first tile, always playable, is shown.
         if (chosenTile != null) {
             activeTile = chosenTile;
             activeFloatStep = chosenTile.GetComponent<csFloat_LevelTile>()
                 .parentFloatStep;
         } else {
             Debug.LogError("Tile not found for level: " + csCurrentLevel.currentLevelNum);
+            activeTile = allFloatSteps.First().LevelTiles.First();
         }
 
         //update tiles for active

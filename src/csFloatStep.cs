@@ -20,7 +20,7 @@ using UnityEngine.Analytics;
 				int levelIndex = (index * 9) + c3Counter;
 			// Numbers beyond the level data are clamped to the last level so the lookup below
 			// stays in range.
-			if (levelIndex > csLevelManager.levelData.Count + 2) {
+			if (levelIndex > csLevelManager.levelData.Count) {
 				Debug.Log("Tile too big: " + levelIndex + " > "
 					+ csLevelManager.levelData.Count);
 				levelIndex = csLevelManager.levelData.Count;

@@ -36,6 +36,7 @@ public partial class csGirl : MonoBehaviour
     public static animModels prevAnimModel;
     public static Vector2 rollBlocks_slotDiff;
     public static Vector2 rollBlocks_travelDir;
+    public static Coroutine rollBlocks_coroutine;
     public static csGirl _;
 
     public enum animModels
@@ -515,7 +516,7 @@ public partial class csGirl : MonoBehaviour
             rollBlocks_travelDir = vectorFromDirNumber;
             // The girl's own r and c are not changed here. Only the coroutine started here carries
             // out the step.
-            csMain._.StartCoroutine(RollBlocksDelay());
+            rollBlocks_coroutine = csMain._.StartCoroutine(RollBlocksDelay());
         }
     }
 
@@ -765,7 +766,8 @@ public partial class csGirl : MonoBehaviour
         _bControlling = false;
         _sCauseOfPause = causeOfLifeOver.ToString();
 
-        csMain._.StopCoroutine(RollBlocksDelay());
+        if (rollBlocks_coroutine != null) csMain._.StopCoroutine(rollBlocks_coroutine);
+        _isMoving = false;
         isSliding = false;
         // There is a one-second pause before panels change, so the death sound and animation can
         // play.

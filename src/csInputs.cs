@@ -173,9 +173,9 @@ using UnityEngine.UI;
         {
             if (Input.GetKeyDown(KeyCode.Escape))
                 return true;
-            // Outside play, holding the PowerB button also counts as back.
+            // Outside play, pressing the PowerB button also counts as back.
             if (csPanelManager.panelState != csPanelManager.PanelStates.Playing)
-				if(Input.GetButton ("PowerB"))
+				if(Input.GetButtonDown ("PowerB"))
                 return true;
             return false;
         }

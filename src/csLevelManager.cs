@@ -131,9 +131,9 @@ public partial class csLevelManager : MonoBehaviour
     public static csLevelData GetLevelFrom_CompletedString(string s)
     {
         //Completed_R_1_A
-        string end =  s.Split('_').Last();
-        // Only the last underscore segment is compared with the id, so "Completed_2" matches id
-        // "2". Returns null when no level matches.
+        string end =  s.Substring(s.IndexOf('_') + 1);
+        // Everything after the first underscore is compared with the id, so "Completed_R_1_A"
+        // matches id "R_1_A". Returns null when no level matches.
         return levelData.FirstOrDefault(x => x.id == end);
 
     }

@@ -13,13 +13,13 @@ public class csMain : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		UnityEngine.Analytics.AnalyticsEvent.GameStart();
 		Application.targetFrameRate = 30;
 		if(_ != null)
 		{
 			Destroy(gameObject);
 			return;
 		}
+		UnityEngine.Analytics.AnalyticsEvent.GameStart();
 		DontDestroyOnLoad(this);
 		_ = this;
 		// Data has to be loaded before the Darkness animation and music start, since later scene
@@ -399,7 +399,7 @@ class KeyPressTimer
 	/// </summary>
 	public static void DelayNextPlayerMove(float f)
 	{
-		f *= delay;
+		f = (f - 1f) * delay;
 		Up = Time.time + f;
 		Down = Time.time + f;
 		Left = Time.time + f;

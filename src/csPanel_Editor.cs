@@ -157,6 +157,7 @@ public partial class csPanel_Editor : MonoBehaviour
         csBlockRendering.RenderBlocks();
 
         GameObject prefab = Resources.Load<GameObject>("Prefabs/EditorBlockSelector");
+        BlockSelectors.Clear();
         foreach (var rowOfBlocks in csBlockManager.blocks)
         {
             foreach (var block in rowOfBlocks)
@@ -281,6 +282,11 @@ public partial class csPanel_Editor : MonoBehaviour
 
         // check for crazy strings
         int inSize = newLDList.Count();
+        if (inSize == 0)
+        {
+            Debug.LogError("Bad string level length: no rows");
+            return;
+        }
         // Accepts only a square board: n rows of n letters each; anything else is logged and the
         // current board is kept.
         for (int x = 0; x < inSize; x++)

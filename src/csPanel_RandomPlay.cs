@@ -58,8 +58,8 @@ public class csPanel_RandomPlay : MonoBehaviour
         // The board starts filled with "W", and each style then carves or paints over it.
         this.SetEmptyBoard("W");
 
-        // The upper bound is exclusive, so styles 1 to 9 are chosen and style 10 is never picked.
-        this.boardStyle     =   Random.Range(1,10);
+        // The upper bound is exclusive, so styles 1 to 10 are chosen.
+        this.boardStyle     =   Random.Range(1,11);
 
         // The arguments are scatter, paths, segments, segment length and rooms. Order matters
         // because later calls paint over earlier ones.
@@ -149,10 +149,9 @@ public class csPanel_RandomPlay : MonoBehaviour
         // true/false key.
         monsterTypes                    =   monsterTypes.OrderBy(x=> Random.value > 0.5f).ToList().Take(Mathf.FloorToInt(Mathf.Lerp(1,5,this.monsterVariety))).ToList();
 
-        // The exclusive upper bound means the last type in the list is never drawn.
         for(int i = 0;i < monsterQty;i++)
         {
-            this.AddScatter(monsterTypes[Random.Range(0,monsterTypes.Count-1)], 1);
+            this.AddScatter(monsterTypes[Random.Range(0,monsterTypes.Count)], 1);
         }
 
         // The centre cell is forced to "w" after the scatters, overwriting anything placed there.
@@ -160,9 +159,8 @@ public class csPanel_RandomPlay : MonoBehaviour
 
         for(int i   =   0;i < 2;i++)
         {
-            // Two travel powers are scattered after the monsters. The exclusive upper bound skips
-            // the last letter in the list.
-            this.AddScatter(csPowerManager.TravelPowerLetters[Random.Range(0,csPowerManager.TravelPowerLetters.Count - 1)],1);
+            // Two travel powers are scattered after the monsters.
+            this.AddScatter(csPowerManager.TravelPowerLetters[Random.Range(0,csPowerManager.TravelPowerLetters.Count)],1);
         }
 
         this.LevelData          =   new csLevelData();
@@ -321,11 +319,11 @@ public class csPanel_RandomPlay : MonoBehaviour
     #region utils
 
     /// <summary>
-    /// The exclusive upper bound means the last row and column, 12, are never picked.
+    /// Any row or column, 0 to 12.
     /// </summary>
     private int GetRand()
     {
-        return   Random.Range(0,this.size - 1);
+        return   Random.Range(0,this.size);
     }
 
     /// <summary>

@@ -72,6 +72,7 @@ public class csPowerManager : MonoBehaviour
 		GetActivePowerFromName(ActivePowerNames.Cloner).cloneType = csStatics.blockTypeNames.None;
 		ActivePowerPairSelector.SetActive(false);
 		currentPowerPair = ActivePowerPairsList[0];
+		currentPowerPairIndex = 0;
 
 		// passives
 		PassivePowersList = new List<PassivePower>()

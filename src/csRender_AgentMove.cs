@@ -17,7 +17,8 @@ public class csRender_AgentMove : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs for ten frames, yielding once per frame.
+    /// Slides from the start position back to the current one over ten frames, yielding once per
+    /// frame.
     /// </summary>
     public IEnumerator CoMoveSlide(Vector3 from)
     {
@@ -27,7 +28,7 @@ public class csRender_AgentMove : MonoBehaviour
 
         for (int i = 0; i < 10; i++)
         {
-            gameObject.transform.position = from + speed;
+            gameObject.transform.position = from - speed * (i + 1);
             Debug.Log("eee " + gameObject.transform.position);
             yield return 0;
         }

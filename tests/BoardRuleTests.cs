@@ -60,6 +60,9 @@ public class BoardRuleTests : GameTest
         Run("wait 15");
         Assert.Equal(new[] { "ff   ", "     ", "  $  ", "  b  ", "     " }, Board());
         Assert.Equal(csPanelManager.PanelStates.Playing, csPanelManager.panelState);
+        Turns(1);
+        Run("wait 35");                               // the bear steps onto her: eaten
+        Assert.Equal(csPanelManager.PanelStates.LoseLevel, csPanelManager.panelState);
     }
 
     // ---- animals -----------------------------------------------------------------------------

@@ -67,6 +67,9 @@ public class EditorAndRandomPlayTests : GameTest
 
         Run("clipboard \"www\",\"w w\",", "click " + Ed + "Import");      // not square: refused
         Assert.Equal(Rows(7, "  g    "), Board());
+        GUIUtility.systemCopyBuffer = "";
+        Run("click " + Ed + "Import");                                  // nothing to import: refused
+        Assert.Equal(Rows(7, "  g    "), Board());
         string[] five = { "wwwww", "w   w", "w G w", "w   w", "wwwww" };
         Run("clipboard " + string.Concat(five.Select(r => "\"" + r + "\",")), "click " + Ed + "Import");
         Assert.Equal(five, Board());

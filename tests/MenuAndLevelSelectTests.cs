@@ -2,6 +2,7 @@
 // then the island's rules: moves, gateway unlocks and which levels are open.
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 using PS = csPanelManager.PanelStates;
@@ -88,6 +89,12 @@ public class MenuAndLevelSelectTests : GameTest
     public void MenuButtonsSwitchPanelsAndQuitEndsTheGame()
     {
         ToMenu();
+        GameObject play = GameObject.Find("Btn_Play");
+        play.GetComponent<Button>().Select();
+        Run("wait 1");
+        EventSystem.current.SetSelectedGameObject(null);      // a click on empty space
+        Assert.DoesNotContain("Sounds: play SFX/beepMini", Run("wait 1"));
+        Assert.Same(play, EventSystem.current.currentSelectedGameObject);    // the button comes back
         foreach (var (button, panel) in new[] { ("Btn_Options", PS.Options), ("Btn_Editor", PS.Editor),
             ("Btn_RandomPlay", PS.RandomPlay), ("Btn_About", PS.About) })
         {
@@ -194,6 +201,27 @@ public class MenuAndLevelSelectTests : GameTest
             Assert.Contains("scene Game  panel Menu", output);
             Shown(PS.Menu);
         }
+        // PowerB goes back too, on a press: held on from before the scene's first 0.2 s it does not.
+        Run("call csMain.LoadScene_LevelSelect");
+        Assert.Contains("scene LevelSelect", Run("button PowerB 12"));
+        Run("button PowerB", "wait 2");
+        Assert.Contains("scene Game  panel Menu", output);
+    }
+
+    // Rules: with no tile for the current level the islands open on the first; with fewer levels
+    // than tiles the last tiles show the last level.
+    [Fact]
+    public void IslandsOpenOnTheFirstTileWhenNoneMatchesAndClampTilesPastTheLevels()
+    {
+        ToMenu();
+        csCurrentLevel.currentLevelNum = 0;
+        Assert.DoesNotContain("Exception", RunLogged("call csMain.LoadScene_LevelSelect", "wait 8"));
+        Assert.Equal(Island + "Text_SelectedLevel: Level: 1 | Wrap Artist | Difficulty: 1   Cats: 2", Selected());
+        csLevelManager.levelData.RemoveRange(160, 2);
+        Assert.DoesNotContain("Exception", RunLogged("call csMain.LoadScene_LevelSelect", "wait 8"));
+        Transform island = Engine.RootObjects().Single(g => g.name == "Island_17").transform;
+        Assert.Equal(new[] { 154, 155, 156, 157, 158, 159, 160, 160, 160 },
+            island.GetComponent<csFloatStep>().LevelTiles.Select(t => t.index).OrderBy(i => i));
     }
 
     // Rules: arrows stay inside an island's 3x3 grid (Left raises the column, Up the row), a second

@@ -57,6 +57,8 @@ public class PlayTests : GameTest
 
         Go("Right");
         Assert.Equal("Cats: 1/1", Shown("Canvas/Panel_Playing/Panel_SideGame/Cats"));
+        Vector3 bloom = Engine.RootObjects().Single(g => g.name == "BloomEffect(Clone)").transform.Find("Bloom").localScale;
+        Assert.InRange(bloom.x, 1.0001f, 1.01f);          // the bloom swells a little each frame
         Ok();
         Run("wait 40");   // the gold is still out: no win yet
         Assert.Equal(csPanelManager.PanelStates.Playing, csPanelManager.panelState);

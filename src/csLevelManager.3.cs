@@ -21,17 +21,17 @@ public class csLevelData
     /// </summary>
     public List<string> GetNextHint()
     {
-        string s1 = (this.hints[this.hintCounter] as string);
-        string s2 = (this.hintCounter + 1).ToString() + "/" + this.hints.Count.ToString();
+        string hint = this.hints[this.hintCounter];
+        string position = (this.hintCounter + 1).ToString() + "/" + this.hints.Count.ToString();
         this.hintCounter++;
         if(this.hintCounter >= this.hints.Count)
         {
             this.hintCounter = 0;
         }
-        List<string> li = new List<string>();
-        li.Add(s1);
-        li.Add(s2);
-        return li;
+        List<string> hintInfo = new List<string>();
+        hintInfo.Add(hint);
+        hintInfo.Add(position);
+        return hintInfo;
     }
 }
 public partial class csLevelManager : MonoBehaviour

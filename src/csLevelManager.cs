@@ -116,11 +116,11 @@ public partial class csLevelManager : MonoBehaviour
     {
         // The text after the last underscore is parsed: "CatCount_12" gives 12, and an unparsable
         // value gives 0.
-        string toReturn = s.Split('_').Last();
-        int i;
-        if (int.TryParse(toReturn, out i))
+        string lastPart = s.Split('_').Last();
+        int number;
+        if (int.TryParse(lastPart, out number))
         {
-            return i;
+            return number;
         }
         else
         {

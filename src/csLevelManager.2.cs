@@ -4182,7 +4182,7 @@ public partial class csLevelManager : MonoBehaviour
             // keeps every id whole. Titles that differ only in spacing or commas would map to the
             // same id and share one completion key. Renaming a title changes its key, so progress
             // saved under the old key is no longer found.
-            x.id = (x.title).Replace(" ", "").Replace(",", "");
+            x.id = x.title.Replace(" ", "").Replace(",", "");
             // GetInt returns 0 for a missing key, so a level with no saved entry stays not
             // completed. Only the exact value 1 marks it completed, and no branch here ever sets
             // it back to false.

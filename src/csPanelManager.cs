@@ -110,18 +110,18 @@ public partial class csPanelManager : MonoBehaviour {
     /// Shows or hides one panel without touching the others; it looks among root panels first, then
     /// under Panel_Playing.
     /// </summary>
-    public static void ShowTogglablePanel( PanelStates panelState, bool hide = false)
+    public static void ShowTogglablePanel( PanelStates panel, bool hide = false)
     {
         // look in level 1 panels:
-        Transform t = _.transform.Find("Panel_" + panelState.ToString());
+        Transform t = _.transform.Find("Panel_" + panel.ToString());
 
         // look in playing panels:
         if (t == null)
-            t= _.transform.Find("Panel_Playing").transform.Find("Panel_"+panelState.ToString());
+            t= _.transform.Find("Panel_Playing").transform.Find("Panel_"+panel.ToString());
         
         if (t == null)
         {
-            Debug.LogError("Missing panel: " +panelState.ToString());
+            Debug.LogError("Missing panel: " +panel.ToString());
             return;
         }
         t.gameObject.SetActive(!hide);
@@ -323,8 +323,8 @@ public partial class csPanelManager : MonoBehaviour {
     /// </summary>
     public void ShowPrompt(csDialogs.promptNames pn)
     {
-        string p = csDialogs.GetPrompt(pn);
-        if (p != null)
+        string promptText = csDialogs.GetPrompt(pn);
+        if (promptText != null)
         {
             if (panelState == PanelStates.Prompts)
             {
@@ -334,7 +334,7 @@ public partial class csPanelManager : MonoBehaviour {
             }
             else
             {
-                csPanel_Prompts._.SetPromptText(p);
+                csPanel_Prompts._.SetPromptText(promptText);
                 changePanel(PanelStates.Prompts);
 
                 // Wiped once shown, so the same prompt does not appear again.

@@ -169,8 +169,8 @@ public class soundMapping
         for (int i = 0; i < variants; i++)
         {
             // A single variant uses the bare file name. Multiple variants get the suffixes 1 to N.
-            string n = (variants == 1) ? "" : (i + 1).ToString();
-            AudioClip ac = Resources.Load<AudioClip>("SFX/" + soundFile + n);
+            string suffix = (variants == 1) ? "" : (i + 1).ToString();
+            AudioClip ac = Resources.Load<AudioClip>("SFX/" + soundFile + suffix);
             // Missing files are skipped, so audioClips may hold fewer clips than variants.
             if (ac != null)
             {

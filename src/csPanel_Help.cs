@@ -24,7 +24,7 @@ public class csPanel_Help : MonoBehaviour
 
         startPos    =   this.transform.position;
 
-        GameObject  origType    = null;
+        GameObject  template    = null;
         // Type 0 is Neutral and Item blocks, 1 is Animal blocks and 2 is Power blocks. Each type
         // uses its own template, so these indices must match the three template fields.
         for(int type    =   0;type  <   3;type++)
@@ -32,31 +32,31 @@ public class csPanel_Help : MonoBehaviour
             List<csBlockTypeData>    typeBlocks  =   null;
             switch(type)
             {
-                case 0: origType    =   this.origHelpItem_Blocks;    typeBlocks  =       csStatics.blockTypes.Where(x=>x.role    ==   csStatics.blockTypeRoles.Floor    ||  x.role  ==  csStatics.blockTypeRoles.Item).ToList();  break;
-                case 1: origType    =   this.origHelpItem_Animals;   typeBlocks  =       csStatics.blockTypes.Where(x=>x.role    ==   csStatics.blockTypeRoles.Animal     ).ToList();  break;
-                case 2: origType    =   this.origHelpItem_Powers;    typeBlocks  =       csStatics.blockTypes.Where(x=>x.role    ==   csStatics.blockTypeRoles.Power      ).ToList();  break;
+                case 0: template    =   this.origHelpItem_Blocks;    typeBlocks  =       csStatics.blockTypes.Where(x=>x.role    ==   csStatics.blockTypeRoles.Floor    ||  x.role  ==  csStatics.blockTypeRoles.Item).ToList();  break;
+                case 1: template    =   this.origHelpItem_Animals;   typeBlocks  =       csStatics.blockTypes.Where(x=>x.role    ==   csStatics.blockTypeRoles.Animal     ).ToList();  break;
+                case 2: template    =   this.origHelpItem_Powers;    typeBlocks  =       csStatics.blockTypes.Where(x=>x.role    ==   csStatics.blockTypeRoles.Power      ).ToList();  break;
             }
 
             // Entries are spaced by a twelfth of the screen height, so on a 1080-pixel screen each
             // one sits 90 pixels below the last.
-            float   padd    =   ((float)Screen.height)  /   12;
+            float   spacing =   ((float)Screen.height)  /   12;
 
             for(int i = 0;i < typeBlocks.Count;i++)
             {
-                csBlockTypeData fab = typeBlocks[i];
+                csBlockTypeData blockType = typeBlocks[i];
 
-                GameObject  newHelpObj  =   GameObject.Instantiate(origType,origType.transform.parent);
+                GameObject  newHelpObj  =   GameObject.Instantiate(template,template.transform.parent);
 
-                newHelpObj.transform.Find("Name").gameObject.GetComponent<Text>().text          =   fab.name.ToString();
-                newHelpObj.transform.Find("Description").gameObject.GetComponent<Text>().text   =   fab.description;
+                newHelpObj.transform.Find("Name").gameObject.GetComponent<Text>().text          =   blockType.name.ToString();
+                newHelpObj.transform.Find("Description").gameObject.GetComponent<Text>().text   =   blockType.description;
 
                 // Each entry is placed in world space below its template. The template is hidden
                 // afterwards, so the first clone takes its slot.
-                newHelpObj.transform.position   =   origType.transform.position - (new Vector3(0,(padd * i)));
+                newHelpObj.transform.position   =   template.transform.position - (new Vector3(0,(spacing * i)));
 
                 // The icon is looked up by block name. If no sprite is found, the template's image
                 // is kept.
-                Sprite   icon    =   Resources.Load<Sprite>("Images/BlockIcons/Icon_" + fab.name.ToString());
+                Sprite   icon    =   Resources.Load<Sprite>("Images/BlockIcons/Icon_" + blockType.name.ToString());
 
                 if(icon != null)
                 {
@@ -65,7 +65,7 @@ public class csPanel_Help : MonoBehaviour
             }
 
             // The template is hidden only after cloning, so the clones are active.
-            origType.SetActive(false);
+            template.SetActive(false);
 
             // This runs on every pass of the loop, so the Blocks tab ends up as the only visible
             // tab.

@@ -114,8 +114,8 @@ public partial class csPanel_Editor : MonoBehaviour
     public void UpdatePenBTD(csButtonEditor btn)
     {
         penBTD = csStatics.GetBlockTypeFromLetter(btn.letter);
-        string s = "<b>" + penBTD.name.ToString() + "</b>" + "\r\n" + penBTD.description.Replace("<br>", "\r\n");
-        Text_BlockDescription.GetComponent<Text>().text = s;
+        string description = "<b>" + penBTD.name.ToString() + "</b>" + "\r\n" + penBTD.description.Replace("<br>", "\r\n");
+        Text_BlockDescription.GetComponent<Text>().text = description;
 
         Image_PenIndicator.transform.position = btn.gameObject.transform.position;
 
@@ -253,54 +253,54 @@ public partial class csPanel_Editor : MonoBehaviour
     }
     string GetExportString()
     {
-        string s = "";
-        foreach (var item in LevelData.blocks)
+        string export = "";
+        foreach (var row in LevelData.blocks)
         {
-            s += "\"" + item + "\",\r\n";
+            export += "\"" + row + "\",\r\n";
         }
-        return s;
+        return export;
     }
     public void Btn_Import()
     {
         ImportFromString(GUIUtility.systemCopyBuffer, "Imported from clipboard.");
     }
-    void ImportFromString(string text, string feedback)
+    void ImportFromString(string levelText, string feedback)
     {
 
         // Splitting on commas and removing quotes and line breaks turns the export format back
         // into rows; a trailing comma leaves one empty piece, dropped below.
-        var newLDList = text.Split(',').ToList();
-        for (int x = 0; x < newLDList.Count(); x++)
+        var rows = levelText.Split(',').ToList();
+        for (int x = 0; x < rows.Count(); x++)
         {
             // cut the bits that are not useful to non-coders
-            newLDList[x] = newLDList[x].Trim().Replace("\"", "").Replace("\"", "").Replace("\r\n", ""); ;
+            rows[x] = rows[x].Trim().Replace("\"", "").Replace("\"", "").Replace("\r\n", ""); ;
         }
 
         // remove surplus at the end of the list
-        if (newLDList[newLDList.Count() - 1] == "")
-            newLDList.RemoveAt(newLDList.Count() - 1);
+        if (rows[rows.Count() - 1] == "")
+            rows.RemoveAt(rows.Count() - 1);
 
         // check for crazy strings
-        int inSize = newLDList.Count();
-        if (inSize == 0)
+        int rowCount = rows.Count();
+        if (rowCount == 0)
         {
             Debug.LogError("Bad string level length: no rows");
             return;
         }
         // Accepts only a square board: n rows of n letters each; anything else is logged and the
         // current board is kept.
-        for (int x = 0; x < inSize; x++)
+        for (int x = 0; x < rowCount; x++)
         {
-            if (newLDList[x].Length != inSize && x < inSize)
+            if (rows[x].Length != rowCount && x < rowCount)
             {
-                Debug.LogError("Bad string level length: " + newLDList[x].Length.ToString()+ " "+ inSize.ToString());
+                Debug.LogError("Bad string level length: " + rows[x].Length.ToString()+ " "+ rowCount.ToString());
                 return;
             }
         }
 
-        LevelData.blocks = newLDList;
+        LevelData.blocks = rows;
 
-        Debug.Log("Import and build: " + newLDList);
+        Debug.Log("Import and build: " + rows);
         RebuildEditorFromString();
         StartCoroutine(ShowFeedback(feedback));
     }
@@ -347,10 +347,10 @@ public partial class csPanel_Editor : MonoBehaviour
     /// Shows the message for two seconds by toggling the parent of the text, which holds its
     /// background.
     /// </summary>
-    public IEnumerator ShowFeedback(string s)
+    public IEnumerator ShowFeedback(string message)
     {
         Text_Feedback.transform.parent.gameObject.SetActive(true);
-        Text_Feedback.GetComponent<Text>().text = s;
+        Text_Feedback.GetComponent<Text>().text = message;
         yield return new WaitForSeconds(2);
         Text_Feedback.transform.parent.gameObject.SetActive(false);
     }

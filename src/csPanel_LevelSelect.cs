@@ -79,9 +79,9 @@ public class csPanel_LevelSelect : MonoBehaviour
 
         csLevelData    chosenLevel     =   csLevelManager.levelData[csCurrentLevel.currentLevelNum - 1];
 
-        string  s   =   "Level: " + csCurrentLevel.currentLevelNum.ToString() + "\n" + chosenLevel.title + "\nDifficulty: " + chosenLevel.difficulty.ToString();
+        string  details =   "Level: " + csCurrentLevel.currentLevelNum.ToString() + "\n" + chosenLevel.title + "\nDifficulty: " + chosenLevel.difficulty.ToString();
 
-        panel_LevelSelect.transform.Find("SelectedLevel").GetComponent<Text>().text  =   s;
+        panel_LevelSelect.transform.Find("SelectedLevel").GetComponent<Text>().text  =   details;
 
         UpdateLevelSelector(csCurrentLevel.currentLevelNum);
     }
@@ -113,24 +113,24 @@ public class csPanel_LevelSelect : MonoBehaviour
 
     public  static  List<GameObject>    buttons;
 
-    public  static  void                    UpdateLevelSelector(int i)
+    public  static  void                    UpdateLevelSelector(int levelNum)
     {
         if(panel_LevelSelect == null)
         {
             csPanelManager.activeRootPanel.GetComponent<csPanel_LevelSelect>().Initialise();
         }
 
-        csLevelData    LevelInfo    =   csLevelManager.levelData[i - 1];
+        csLevelData    levelInfo    =   csLevelManager.levelData[levelNum - 1];
 
-        Image   img =   buttons[i - 1].GetComponent<Image>();
+        Image   img =   buttons[levelNum - 1].GetComponent<Image>();
 
         // Colour priority is the current selection first (pink), then status 1 (green), otherwise
         // white.
-        if(csCurrentLevel.currentLevelNum == i)
+        if(csCurrentLevel.currentLevelNum == levelNum)
         {
             img.color   =   new Color(1.0f,0.5f,0.5f);
         }
-        else if(LevelInfo.status == 1)
+        else if(levelInfo.status == 1)
         {
             img.color   =   Color.green;
         }

@@ -34,9 +34,9 @@ public class csPanel_LoseLevel : MonoBehaviour
     /// <summary>
     /// bVoluntary chooses the heading between a quit and a death.
     /// </summary>
-    public void    OnShown(string s,bool bVoluntary)
+    public void    OnShown(string description,bool bVoluntary)
     {
-        _.text_DeathDescription.GetComponent<Text>().text    =   s;
+        _.text_DeathDescription.GetComponent<Text>().text    =   description;
         _.text_DeathHeading.GetComponent<Text>().text        =   bVoluntary? "You Quit" : "You Died";
 
         // Random play shows its own buttons and the lives and stage status. Standard levels show

@@ -22,8 +22,8 @@ public class csPanel_Prompts : MonoBehaviour
     /// <summary>
     /// Replaces the whole prompt text.
     /// </summary>
-    public void SetPromptText(string t)
+    public void SetPromptText(string prompt)
     {
-        this.txtPrompt.GetComponent<Text>().text = t;
+        this.txtPrompt.GetComponent<Text>().text = prompt;
     }
 }

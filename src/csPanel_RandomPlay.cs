@@ -178,11 +178,11 @@ public class csPanel_RandomPlay : MonoBehaviour
     /// Order is scatter, then rooms, then paths. When writeEmpty is false, cells that already hold
     /// " " are never overwritten.
     /// </summary>
-    private void    LoadPathsIntoBoardArray(bool writeEmpty, string block,int Scatter,int paths,int segs,int segLen,int rooms)
+    private void    LoadPathsIntoBoardArray(bool writeEmpty, string block,int scatter,int paths,int segs,int segLen,int rooms)
     {
-        if(Scatter > 0)
+        if(scatter > 0)
         {
-            AddScatter(block, Scatter, writeEmpty);
+            AddScatter(block, scatter, writeEmpty);
         }
 
         if(rooms > 0)
@@ -337,9 +337,9 @@ public class csPanel_RandomPlay : MonoBehaviour
     /// <summary>
     /// Rounds up, so any stage fraction above the lower bound adds at least one.
     /// </summary>
-    private int LerpStage(float f1,float f2)
+    private int LerpStage(float low,float high)
     {
-        return (int)Mathf.Ceil(Mathf.Lerp(f1,f2,this.stagePerc));
+        return (int)Mathf.Ceil(Mathf.Lerp(low,high,this.stagePerc));
     }
 
     #endregion

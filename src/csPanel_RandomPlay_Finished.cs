@@ -34,10 +34,10 @@ public class csPanel_RandomPlay_Finished : MonoBehaviour
             return;
         }
 
-        this.text_description.text  =   "You reached stage: " + csCurrentLevel.stage.ToString() + " out of " + 10.ToString();
+        this.text_description.text  =   "You reached stage: " + csCurrentLevel.stage.ToString() + " out of " + csCurrentLevel.targetStage.ToString();
 
         // Reaching stage 10 counts as a win, and the win and lose subpanels are toggled as a pair.
-        bool    bWin        =   csCurrentLevel.stage    >=  10;
+        bool    bWin        =   csCurrentLevel.stage    >=  csCurrentLevel.targetStage;
 
         this.subpanel_lose.SetActive(!bWin);
         this.subpanel_win.SetActive(bWin);

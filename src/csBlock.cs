@@ -66,11 +66,7 @@ public class csBlock
 
 	public string DescribeCoord()
 	{
-		string text = "x";
-		Vector3 position = goFloors[0].transform.position;
-		string text2 = text + position.x.ToString() + "y";
-		position = goFloors[0].transform.position;
-		return text2 + position.y.ToString();
+		return "x" + goFloors[0].transform.position.x.ToString() + "y" + goFloors[0].transform.position.y.ToString();
 	}
 
 	public float GetRandIndex()
@@ -131,7 +127,7 @@ public class csBlock
 		{
 			itemBlock.CatchFire();
 		}
-		bool flag = true;
+		bool itemArrives = true;
 		// Pushing into water: a Wall fills it into a HalfWall, a HalfWall fills it into plain
 		// Space, and neither keeps travelling as an item. A Cat crosses unchanged.
 		if (destBlock.floor.blockTypeName == csStatics.blockTypeNames.Water)
@@ -142,16 +138,16 @@ public class csBlock
 				break;
 			case csStatics.blockTypeNames.Wall:
 				destBlock.SetFloorAndItemType(csStatics.GetBlockTypeFromName(csStatics.blockTypeNames.HalfWall));
-				flag = false;
+				itemArrives = false;
 				break;
 			case csStatics.blockTypeNames.HalfWall:
 				destBlock.SetFloorAndItemType(csStatics.GetBlockTypeFromName(csStatics.blockTypeNames.Space));
-				flag = false;
+				itemArrives = false;
 				break;
 			}
 		}
 		// Only when the item was not used up filling water is it copied into the destination.
-		if (flag)
+		if (itemArrives)
 		{
 			destBlock.item.SetItemType(itemBlock.item.blockTypeName);
 			destBlock.item.SetItemVariables(itemBlock.item);
@@ -246,9 +242,9 @@ public class csBlock
 
 	public bool IsGirlHere()
 	{
-		csBlock block = csGirl.GetBlock();
+		csBlock girlBlock = csGirl.GetBlock();
 		// Compares by row and column, not by reference.
-		if (block.slot.r == slot.r && block.slot.c == slot.c)
+		if (girlBlock.slot.r == slot.r && girlBlock.slot.c == slot.c)
 		{
 			return true;
 		}
@@ -257,12 +253,11 @@ public class csBlock
 
 	public void proximityAction()
 	{
-		csStatics.blockTypeNames blockTypeName = item.blockTypeName;
-		if (blockTypeName != csStatics.blockTypeNames.Chest)
+		if (item.blockTypeName != csStatics.blockTypeNames.Chest)
 		{
 			// A mine starts ticking only from Default, and not while Slippers are available; it
 			// stops reacting once triggered.
-			if (blockTypeName == csStatics.blockTypeNames.Mine && item.status == "Default" && !csPowerManager.GetPassivePowerFromName(csPowerManager.PassivePowerNames.Slippers).available)
+			if (item.blockTypeName == csStatics.blockTypeNames.Mine && item.status == "Default" && !csPowerManager.GetPassivePowerFromName(csPowerManager.PassivePowerNames.Slippers).available)
 			{
 				csSounds.PlaySound(csSounds.SoundNames.Beep);
 				item._iItemCounter = 30;
@@ -579,38 +574,36 @@ public class csBlock
 		}
 		// Indices into goItems for the copies shown falling; each must exist on both the falling
 		// and the killing block.
-		int[] array = new int[5] { 1, 3, 4, 5, 7 };
+		int[] itemIndices = new int[5] { 1, 3, 4, 5, 7 };
 		List<GameObject> fallingBlocks = new List<GameObject>();
-		int[] array2 = array;
-		foreach (int num in array2)
+		foreach (int itemIndex in itemIndices)
 		{
 			// Copies are made from the dying item's objects but placed over the killing block, so
 			// the fall plays where the item was pushed to.
-			GameObject gameObject = UnityEngine.Object.Instantiate(fallingBlock.goItems[num]);
-			gameObject.transform.position = killingBlock.goItems[num].transform.position;
-			fallingBlocks.Add(gameObject);
+			GameObject copy = UnityEngine.Object.Instantiate(fallingBlock.goItems[itemIndex]);
+			copy.transform.position = killingBlock.goItems[itemIndex].transform.position;
+			fallingBlocks.Add(copy);
 		}
 		// 25 frames of 0.8 each move the copies 20 units along z before they are destroyed.
 		for (int i = 0; i < 25; i++)
 		{
-			foreach (GameObject item in fallingBlocks)
+			foreach (GameObject copy in fallingBlocks)
 			{
-				item.transform.position += new Vector3(0f, 0f, 0.8f);
+				copy.transform.position += new Vector3(0f, 0f, 0.8f);
 			}
 			yield return 0;
 		}
-		foreach (GameObject item2 in fallingBlocks)
+		foreach (GameObject copy in fallingBlocks)
 		{
-			UnityEngine.Object.Destroy(item2);
+			UnityEngine.Object.Destroy(copy);
 		}
 	}
 
 	public void movedAction()
 	{
-		string movedAction = item.movedAction;
-		if (movedAction != null)
+		if (item.movedAction != null)
 		{
-			switch (movedAction)
+			switch (item.movedAction)
 			{
 			default:
 				return;
@@ -856,10 +849,10 @@ public class csBlock
 		// Neighbours in all four directions that react to proximity are triggered by the step.
 		for (int i = 0; i < 4; i++)
 		{
-			csBlock block = slot.neighs[i].block;
-			if (block.item.reactsToProximity)
+			csBlock neighbour = slot.neighs[i].block;
+			if (neighbour.item.reactsToProximity)
 			{
-				block.proximityAction();
+				neighbour.proximityAction();
 			}
 		}
 	}

@@ -34,10 +34,10 @@ public class csFloatArch : MonoBehaviour {
 		allArches.Add(this);
 		this.parentFloatStep = parentFloatStep;
 		if (linkedArch != null) {
-			csFloatArch linkedArch = this.linkedArch.GetComponent<csFloatArch>();
-			linkedArch.linkedArch = gameObject;
-			catUnlockLimit = Mathf.Max(catUnlockLimit, linkedArch.catUnlockLimit);
-			linkedArch.catUnlockLimit = catUnlockLimit;
+			csFloatArch partner = linkedArch.GetComponent<csFloatArch>();
+			partner.linkedArch = gameObject;
+			catUnlockLimit = Mathf.Max(catUnlockLimit, partner.catUnlockLimit);
+			partner.catUnlockLimit = catUnlockLimit;
 		}
 	}
 
@@ -63,10 +63,10 @@ public class csFloatArch : MonoBehaviour {
 			linkedTile.SetAvailable(true);
 			// Unlocking one arch unlocks its partner and opens the partner's tile as well.
 			if (linkedArch != null) {
-				csFloatArch linkedArch = this.linkedArch.GetComponent<csFloatArch>();
-				linkedArch.isUnlocked = true;
-				this.linkedArch.gameObject.GetComponent<Renderer>().material.color = colUnlocked;
-				linkedArch.linkedTile.SetAvailable(true);
+				csFloatArch partner = linkedArch.GetComponent<csFloatArch>();
+				partner.isUnlocked = true;
+				linkedArch.gameObject.GetComponent<Renderer>().material.color = colUnlocked;
+				partner.linkedTile.SetAvailable(true);
 			} else {
 				Debug.LogError("Missing linked arch: " + this.gameObject.name + " " + this.linkedTile.index);
 			}
@@ -95,11 +95,11 @@ public class csFloatArch : MonoBehaviour {
 	}
 
 	public csFloat_LevelTile GetPartnerArchTile() {
-		csFloatArch pa = GetPartnerArch();
-		if (pa != null) {
-			csFloat_LevelTile t = pa.GetArchTile();
-			if (t != null) {
-				return t;
+		csFloatArch partner = GetPartnerArch();
+		if (partner != null) {
+			csFloat_LevelTile tile = partner.GetArchTile();
+			if (tile != null) {
+				return tile;
 			}
 		}
 
@@ -110,10 +110,10 @@ public class csFloatArch : MonoBehaviour {
 	/// Finds the tile on this arch's island whose goArch is this arch; null if none.
 	/// </summary>
 	public csFloat_LevelTile GetArchTile() {
-		csFloat_LevelTile at = parentFloatStep.LevelTiles
+		csFloat_LevelTile tile = parentFloatStep.LevelTiles
 			.FirstOrDefault(x => x.GetComponent<csFloat_LevelTile>().goArch == gameObject);
-		if (at != null) {
-			return at.GetComponent<csFloat_LevelTile>();
+		if (tile != null) {
+			return tile.GetComponent<csFloat_LevelTile>();
 		}
 
 		return null;
@@ -130,15 +130,15 @@ public class csFloatArch : MonoBehaviour {
 	public IEnumerator CoBuildBridge(GameObject g1, GameObject g2, bool instantly) {
 
 		//list of planks
-		GameObject gPlank = Resources.Load<GameObject>("Prefabs/FloatWorld/BridgePlank");
+		GameObject plankPrefab = Resources.Load<GameObject>("Prefabs/FloatWorld/BridgePlank");
 		// Plank spacing is 0.3 units: a 3 unit gap gives dist 10 and a lerp step of 0.1.
 		float dist = (g1.transform.position - g2.transform.position).magnitude / 0.3f;
-		float lerpy = 1f / dist;
+		float lerpStep = 1f / dist;
 
-		Vector3 eO1 = g1.transform.rotation.eulerAngles;
-		Vector3 eO2 = g2.transform.rotation.eulerAngles;
-		Quaternion g1Rot = Quaternion.Euler(0f, eO1.y, 0f);
-		Quaternion g2Rot = Quaternion.Euler(0f, eO2.y, 0f);
+		Vector3 euler1 = g1.transform.rotation.eulerAngles;
+		Vector3 euler2 = g2.transform.rotation.eulerAngles;
+		Quaternion g1Rot = Quaternion.Euler(0f, euler1.y, 0f);
+		Quaternion g2Rot = Quaternion.Euler(0f, euler2.y, 0f);
 
 		// Flagged before any plank exists so a second call while planks are still placing stops at
 		// the check above.
@@ -152,7 +152,7 @@ public class csFloatArch : MonoBehaviour {
 		// The 1.1 limit adds a plank past the far end, e.g. with step 0.1 it places about 12
 		// planks.
 		while (lerpPoint <= 1.1f) {
-			GameObject plank = Instantiate(gPlank, g1.transform);
+			GameObject plank = Instantiate(plankPrefab, g1.transform);
 			planks.Add(plank);
 
 			plankPositions.Add(Vector3.Lerp(g1.transform.position, g2.transform.position, lerpPoint)
@@ -161,7 +161,7 @@ public class csFloatArch : MonoBehaviour {
 			plank.transform.position = plankPositions[0];
 			plank.transform.rotation = Quaternion.Lerp(g1Rot, g2Rot, lerpPoint);
 
-			lerpPoint += lerpy;
+			lerpPoint += lerpStep;
 		}
 		for (int i = 0; i < planks.Count; i++) {
 			StartCoroutine(CoAnimatePlank(planks[i], plankPositions[i], instantly));
@@ -173,16 +173,16 @@ public class csFloatArch : MonoBehaviour {
 		yield return 0;
 	}
 	private IEnumerator CoAnimatePlank(GameObject plank, Vector3 endPos, bool instantly) {
-		float lp = 0f;
+		float lerpPoint = 0f;
 		// Runs 50 steps; when instantly is true all of them happen in one frame, so the plank
 		// lands straight away.
-		while (lp < 1f) {
+		while (lerpPoint < 1f) {
 			plank.transform.position = Vector3.Lerp(plank.transform.position,
-				endPos, lp);
+				endPos, lerpPoint);
 			if (!instantly) {
 				yield return 0;
 			}
-			lp += 0.02f;
+			lerpPoint += 0.02f;
 		}
 		yield return 0;
 	}

@@ -135,15 +135,15 @@ public class csFloatIsland_Camera : MonoBehaviour {
             return;
         timeLastmoved = Time.time;
         bool newFloatStep = false;
-        csFloat_LevelTile activeFlooat
+        csFloat_LevelTile currentTile
                     = activeTile.GetComponent<csFloat_LevelTile>();
         // Island grids are 3 by 3, so rows and columns stay in 0 to 2.
-        int newRow = Mathf.Clamp((activeFlooat.row + rowChange), 0, 2);
-        int newCol = Mathf.Clamp((activeFlooat.col + colChange), 0, 2);
-        if (newRow != activeFlooat.row || newCol != activeFlooat.col) {
+        int newRow = Mathf.Clamp((currentTile.row + rowChange), 0, 2);
+        int newCol = Mathf.Clamp((currentTile.col + colChange), 0, 2);
+        if (newRow != currentTile.row || newCol != currentTile.col) {
             //try same floatstep for next tile
             if (activeFloatStep == null) {
-                activeFloatStep = activeFlooat.parentFloatStep;
+                activeFloatStep = currentTile.parentFloatStep;
             }
             csFloat_LevelTile lt = activeFloatStep.GetTileFromRC(newRow, newCol);
             if (lt == null) {
@@ -151,8 +151,8 @@ public class csFloatIsland_Camera : MonoBehaviour {
             } else {
                 activeTile = lt;
             }
-        } else if (activeFlooat.goArch != null && activeFlooat.goArch.activeInHierarchy) {
-            csFloat_LevelTile link = activeFlooat.goArch
+        } else if (currentTile.goArch != null && currentTile.goArch.activeInHierarchy) {
+            csFloat_LevelTile link = currentTile.goArch
             .GetComponent<csFloatArch>().GetPartnerArchTile();
             if (link != null) {
                 activeTile = link;
@@ -171,11 +171,11 @@ public class csFloatIsland_Camera : MonoBehaviour {
 
     public void ChangeActiveTile(csFloat_LevelTile newTile) {
         bool newFloatStep = false;
-        csFloat_LevelTile activeFlooat
+        csFloat_LevelTile currentTile
                     = _.activeTile.GetComponent<csFloat_LevelTile>();
-        if (activeFlooat == newTile) return;
+        if (currentTile == newTile) return;
         //try same floatstep for next tile
-        if (newTile.parentFloatStep != activeFlooat.parentFloatStep) {
+        if (newTile.parentFloatStep != currentTile.parentFloatStep) {
             activeFloatStep = newTile.parentFloatStep;
             newFloatStep = true;
         }
@@ -186,15 +186,15 @@ public class csFloatIsland_Camera : MonoBehaviour {
         csLevelIndicator._.Kick();
     }
 
-    public void UpdateActiveTile(csFloat_LevelTile goActiveTile,
+    public void UpdateActiveTile(csFloat_LevelTile newActiveTile,
         int duration) {
         // Stops any glide still running so the new one does not fight it.
         StopAllCoroutines();
-        StartCoroutine(CoZoomToTile(goActiveTile, duration));
-        activeTile = goActiveTile;
-        activeFloatStep = goActiveTile.GetComponent<csFloat_LevelTile>()
+        StartCoroutine(CoZoomToTile(newActiveTile, duration));
+        activeTile = newActiveTile;
+        activeFloatStep = newActiveTile.GetComponent<csFloat_LevelTile>()
             .parentFloatStep;
-        prevActiveTile = goActiveTile;
+        prevActiveTile = newActiveTile;
         csFloat_CanvasManager._.UpdateLevelChoice();
     }
 }

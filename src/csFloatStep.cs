@@ -12,12 +12,12 @@ using UnityEngine.Analytics;
 		public int index;
 
 		public void Initialise() {
-			int c3Counter = 0;
+			int tileNumber = 0;
 		foreach (csFloat_LevelTile lt in LevelTiles) {
-				c3Counter++;
+				tileNumber++;
 				// Level numbers run from 1 in blocks of nine per island: island 2's first tile is
 				// level 19.
-				int levelIndex = (index * 9) + c3Counter;
+				int levelIndex = (index * 9) + tileNumber;
 			// Numbers beyond the level data are clamped to the last level so the lookup below
 			// stays in range.
 			if (levelIndex > csLevelManager.levelData.Count) {

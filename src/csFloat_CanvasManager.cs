@@ -34,13 +34,13 @@ public class csFloat_CanvasManager : MonoBehaviour {
 	}
 
 	public void UpdateProgress() {
-		int cc = PlayerPrefs.GetInt("CatCount", 0);
-		int gc = PlayerPrefs.GetInt("GoldCount", 0);
-		int comp = PlayerPrefs.GetInt("CompletedCount", 0);
+		int catCount = PlayerPrefs.GetInt("CatCount", 0);
+		int goldCount = PlayerPrefs.GetInt("GoldCount", 0);
+		int completedCount = PlayerPrefs.GetInt("CompletedCount", 0);
 		text_Progress.GetComponent<Text>().text =
-			"Cats: " + cc + "\r\n"
-			+ "Gold: " + gc + "\r\n"
-			+ "Levels: " + comp;
+			"Cats: " + catCount + "\r\n"
+			+ "Gold: " + goldCount + "\r\n"
+			+ "Levels: " + completedCount;
 	}
 
 	public void UpdateLevelChoice() {
@@ -91,11 +91,11 @@ public class csFloat_CanvasManager : MonoBehaviour {
 		// when the new tile has none.
 		if (csFloatIsland_Camera._.activeTile.goArch != null
 			&& csFloatIsland_Camera._.activeTile.goArch.gameObject.activeInHierarchy) {
-			csFloatArch acitveArch
+			csFloatArch activeArch
 				= csFloatIsland_Camera._.activeTile.goArch.GetComponent<csFloatArch>();
-			if (!acitveArch.isUnlocked) {
-				acitveArch.HighlightArches();
-				acitveArch.linkedArch.GetComponent<csFloatArch>().HighlightArches();
+			if (!activeArch.isUnlocked) {
+				activeArch.HighlightArches();
+				activeArch.linkedArch.GetComponent<csFloatArch>().HighlightArches();
 			}
 		} else if (csFloatArch.lastArchHighlighted != null) {
 			csFloatArch.lastArchHighlighted.HighlightArches(false);
@@ -171,11 +171,11 @@ public class csFloat_CanvasManager : MonoBehaviour {
 
 		yield return new WaitForSeconds(1f);
 
-		csLevelSelectHints.HintNames ch =
+		csLevelSelectHints.HintNames hintName =
 			csLevelSelectHints.GetNextHintName();
-		if (ch != csLevelSelectHints.HintNames.None) {
+		if (hintName != csLevelSelectHints.HintNames.None) {
 			panel_levelSelectHints.SetActive(true);
-			csLevelSelectHints.ShowHint(ch);
+			csLevelSelectHints.ShowHint(hintName);
 
 			StartCoroutine(csLevelSelectHints._.GetComponent<csAnimatedPanel>()
 				.CoAnim(true));

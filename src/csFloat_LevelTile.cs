@@ -33,12 +33,12 @@ public class csFloat_LevelTile : MonoBehaviour, IPointerClickHandler {
         csFloatIsland_Camera._.ChangeActiveTile(this);
     }
 
-    public void Initialise(int index, csFloatStep pfs, bool completed) {
+    public void Initialise(int index, csFloatStep parentFloatStep, bool completed) {
 
         allTiles.Add(this);
 
         this.index = index;
-        this.parentFloatStep = pfs;
+        this.parentFloatStep = parentFloatStep;
         this.completed = completed;
         startRot = this.transform.rotation;
         // Tiles start flipped 180 degrees and are turned back only when they become available.
@@ -70,9 +70,9 @@ public class csFloat_LevelTile : MonoBehaviour, IPointerClickHandler {
         } else if (neighs.Any(x => x.completed == true)) {
             available = true;
         } else if (goArch != null && goArch.GetComponent<csFloatArch>().isUnlocked) {
-            csFloat_LevelTile archLev
+            csFloat_LevelTile partnerTile
                 = goArch.GetComponent<csFloatArch>().GetPartnerArchTile();
-            if (archLev != null && archLev.completed) {
+            if (partnerTile != null && partnerTile.completed) {
                 available = true;
             }
         }

@@ -37,9 +37,8 @@ public class csHelpers : MonoBehaviour
 	{
 		Vector2 routeTo = new Vector2 ();
 
-		int checkInt = 0;
-		routeTo.x = constrainWrapBc (r1 + checkInt) - constrainWrapBc (r2 + checkInt);
-		routeTo.y = constrainWrapBc (c1 + checkInt) - constrainWrapBc (c2 + checkInt);
+		routeTo.x = constrainWrapBc (r1) - constrainWrapBc (r2);
+		routeTo.y = constrainWrapBc (c1) - constrainWrapBc (c2);
 
 		return routeTo;
 
@@ -160,33 +159,33 @@ public class csHelpers : MonoBehaviour
 	{
 		// The int form of Random.Range excludes its upper bound, so every index is valid. An empty
 		// list throws here, unlike the csBlockTypeData overload, which returns null.
-		int num = UnityEngine.Random.Range (0, thisList.Count);
-		return thisList [num];
+		int index = UnityEngine.Random.Range (0, thisList.Count);
+		return thisList [index];
 	}
 	public static csBlock GetRandFromAr (List<csBlock> thisList)
 	{
-		int num = UnityEngine.Random.Range (0, (int)thisList.Count);
-		return thisList [num];
+		int index = UnityEngine.Random.Range (0, thisList.Count);
+		return thisList [index];
 	}
 	public static csBlockTypeData GetRandFromAr (List<csBlockTypeData> thisList)
 	{
 		if (!thisList.Any ()) {
 			return null;
 		}
-		int num = UnityEngine.Random.Range (0, (int)thisList.Count);
-		return thisList [num];
+		int index = UnityEngine.Random.Range (0, thisList.Count);
+		return thisList [index];
 	}
 	public static List<int> GetRandDirs ()
 	{
-		List<int> ints = new List<int> ();
-		ints.Add (1);
-		ints.Add (2);
-		ints.Add (3);
-		ints.Add (4);
+		List<int> dirs = new List<int> ();
+		dirs.Add (1);
+		dirs.Add (2);
+		dirs.Add (3);
+		dirs.Add (4);
 		// Sorting by fresh Guids shuffles the four directions without touching Unity's random
 		// state.
-		ints = ints.OrderBy (x => Guid.NewGuid ()).ToList (); 
-		return ints;
+		dirs = dirs.OrderBy (x => Guid.NewGuid ()).ToList (); 
+		return dirs;
 	}
 	public static List<int> GetRandInts (int n)
 	{
@@ -199,15 +198,15 @@ public class csHelpers : MonoBehaviour
 	}
 	public static List<csBlock> GetAllBlocksRandomly ()
 	{
-		List<csBlock> slots = new List<csBlock> ();
+		List<csBlock> blocks = new List<csBlock> ();
 		for (int r = 0; r < csBlockManager.levelSize; r++) {
 			for (int c = 0; c < csBlockManager.levelSize; c++) {
-				slots.Add (csBlockManager.slots [r] [c].block);
+				blocks.Add (csBlockManager.slots [r] [c].block);
 			}
 		}
 		// The order comes from each block's GetRandIndex, so the shuffle is only as random as that
 		// value.
-		return slots.OrderBy (x => x.GetRandIndex ()).ToList ();
+		return blocks.OrderBy (x => x.GetRandIndex ()).ToList ();
 	}
 	// Spiral
 	public static int GetSpiralDir (int r, int c)
@@ -227,15 +226,15 @@ public class csHelpers : MonoBehaviour
 	} 
 	public static csBlock findNextEmptySpot_Wrap (int r, int c, int rDir, int cDir)
 	{
-		int origR;
-		int origC;
+		int checkR;
+		int checkC;
 		csBlock thisBlock = null;
 		// Walks outwards up to levelSize - 1 steps. If no block allows passing, the last block
 		// checked is returned, not null.
 		for (int radius = 1; radius < csBlockManager.levelSize; radius++) {
-			origR = constrainWrapBc (r + (rDir * radius));
-			origC = constrainWrapBc (c + (cDir * radius));
-			thisBlock = csBlockManager.slots [origR] [origC].block;
+			checkR = constrainWrapBc (r + (rDir * radius));
+			checkC = constrainWrapBc (c + (cDir * radius));
+			thisBlock = csBlockManager.slots [checkR] [checkC].block;
 			if (thisBlock.item.allowPass)
 				break;
 		}
@@ -278,17 +277,17 @@ public class csHelpers : MonoBehaviour
 
 	public static List<bool> GetNeighbouringMirrors (csBlock block)
 	{
-		List<bool> ints = new List<bool> ();
+		List<bool> isMirror = new List<bool> ();
 		// The result order follows the slot's neighs list, one flag per neighbour.
 		for (int i = 0; i <= 3; i++) {
-			csItem n = block.slot.neighs [i].block.item;
-			if (n.blockTypeName == csStatics.blockTypeNames.Mirror || n.blockTypeName == csStatics.blockTypeNames.Mirror_Flipped) {
-				ints.Add (true);
+			csItem neighItem = block.slot.neighs [i].block.item;
+			if (neighItem.blockTypeName == csStatics.blockTypeNames.Mirror || neighItem.blockTypeName == csStatics.blockTypeNames.Mirror_Flipped) {
+				isMirror.Add (true);
 			} else {
-				ints.Add (false);
+				isMirror.Add (false);
 			}
 		}
-		return ints;
+		return isMirror;
 	}
 	public static List<csBlock> Get8Neighs (csBlock block)
 	{

@@ -150,24 +150,24 @@ using UnityEngine.UI;
         /// </summary>
         public static bool KeyDown_MenuNext ()
         {
-            bool k = false;
+            bool pressed = false;
             if (Input.GetKeyDown(KeyCode.Space) || Input.GetKeyDown(KeyCode.Return))
             {
-                k = true;
+                pressed = true;
             }
             else if (csPanelManager.panelState != csPanelManager.PanelStates.Playing)
             {
 				if(Input.GetButton ("PowerA"))
 				{ 
 					Debug.Log ("KeyDown_MenuNext - from PowerA");
-					k = true; 
+					pressed = true; 
 				}
             }
-            if (k)
+            if (pressed)
             {
                 csPanelManager._.StartCoroutine(csPanelManager._.CoDisable_MenuNext_ForABit());
             }
-            return k;
+            return pressed;
         }
         public static bool KeyDown_MenuBack ()
         {

@@ -142,9 +142,9 @@ public class csCamera : MonoBehaviour
 
         Color red = Color.red;
         Color white = Color.white;
-        Color blue = Color.cyan;
+        Color cyan = Color.cyan;
         Color colStart = l.color;
-        Color colEnd = (temperature== -1) ? blue : ((temperature == 1) ? red : white);
+        Color colEnd = (temperature== -1) ? cyan : ((temperature == 1) ? red : white);
         // Twenty steps, so the fade takes about twenty frames and stops just short of the target
         // colour.
         float durationInv = (1 / 20f);

@@ -12,10 +12,10 @@ public class csBloomEffect : MonoBehaviour
     /// </summary>
     public static void Spawn(Vector3 startPos, bool big = false)
     {
-        GameObject go = Resources.Load<GameObject>("Prefabs/BloomEffect");
+        GameObject prefab = Resources.Load<GameObject>("Prefabs/BloomEffect");
 
-        GameObject goBloom = Instantiate(go);
-        goBloom.GetComponent<csBloomEffect>().Init(startPos, big);
+        GameObject goEffect = Instantiate(prefab);
+        goEffect.GetComponent<csBloomEffect>().Init(startPos, big);
     }
     private void Init(Vector3 startPos, bool big)
     {

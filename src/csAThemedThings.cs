@@ -349,9 +349,9 @@ public class csAnim_OpeningScene : MonoBehaviour {
     }
 
     private IEnumerator CoFadeInOut_Text(Text txt) {
-        // About 1/30, so each half of the caption fade takes about 30 frames, one second at 30
+        // 1/30, so each half of the caption fade takes about 30 frames, one second at 30
         // fps.
-        var colInc = 0.033333335f;
+        var colInc = 1f / 30f;
 
         for (var i = 0.0f; i <= 1; i += colInc) {
             txt.color = Color.Lerp(csHelpers.col_WhiteTrans, Color.white, i);

@@ -11,19 +11,19 @@ public class csAgentManager : MonoBehaviour {
     /// AfterGirlMoves.
     /// </summary>
     public static void ProcessBoard_Delayed() {
-        int c, d;
+        int r, c;
 
-        for (c = 0; c < csBlockManager.levelSize; c++)
-        for (d = 0; d < csBlockManager.levelSize; d++) {
+        for (r = 0; r < csBlockManager.levelSize; r++)
+        for (c = 0; c < csBlockManager.levelSize; c++) {
             // Flags are cleared first so a mover carried to a later cell in this sweep is not
             // moved twice.
-            csBlockManager.blocks[c][d].item.hasAlreadyMoved = false;
+            csBlockManager.blocks[r][c].item.hasAlreadyMoved = false;
         }
 
         csBlock blThis;
-        for (c = 0; c < csBlockManager.levelSize; c++)
-        for (d = 0; d < csBlockManager.levelSize; d++) {
-            blThis = csBlockManager.blocks[c][d];
+        for (r = 0; r < csBlockManager.levelSize; r++)
+        for (c = 0; c < csBlockManager.levelSize; c++) {
+            blThis = csBlockManager.blocks[r][c];
             if (blThis.item.move != "" && !blThis.item.hasAlreadyMoved && !blThis.item.frozen &&
                 !blThis.item.movesWhenYouDo) {
                 Move(blThis);
@@ -39,9 +39,9 @@ public class csAgentManager : MonoBehaviour {
     }
 
     public static void ProcessBoard() {
-        for (var c = 0; c < csBlockManager.levelSize; c++)
-        for (var d = 0; d < csBlockManager.levelSize; d++) {
-            csBlockManager.blocks[c][d].CounterActions();
+        for (var r = 0; r < csBlockManager.levelSize; r++)
+        for (var c = 0; c < csBlockManager.levelSize; c++) {
+            csBlockManager.blocks[r][c].CounterActions();
         }
     }
 
@@ -51,15 +51,15 @@ public class csAgentManager : MonoBehaviour {
             return;
         }
 
-        for (var c = 0; c < csBlockManager.levelSize; c++)
-        for (var d = 0; d < csBlockManager.levelSize; d++) {
-            csBlockManager.blocks[c][d].item.hasAlreadyMoved = false;
+        for (var r = 0; r < csBlockManager.levelSize; r++)
+        for (var c = 0; c < csBlockManager.levelSize; c++) {
+            csBlockManager.blocks[r][c].item.hasAlreadyMoved = false;
         }
 
         csBlock blThis;
-        for (var c = 0; c < csBlockManager.levelSize; c++)
-        for (var d = 0; d < csBlockManager.levelSize; d++) {
-            blThis = csBlockManager.blocks[c][d];
+        for (var r = 0; r < csBlockManager.levelSize; r++)
+        for (var c = 0; c < csBlockManager.levelSize; c++) {
+            blThis = csBlockManager.blocks[r][c];
             if (blThis.item.move != "" && !blThis.item.hasAlreadyMoved && !blThis.item.frozen &&
                 blThis.item.movesWhenYouDo) {
                 Move(blThis);
@@ -87,12 +87,12 @@ public class csAgentManager : MonoBehaviour {
         }
 
         if (sThisMove == "Spread") {
-            var fires = PickFlammableNeighbour(thisBlock);
-            if (fires != null && fires.Any()) {
-                fires[0].SpreadFire();
+            var flammables = PickFlammableNeighbour(thisBlock);
+            if (flammables != null && flammables.Any()) {
+                flammables[0].SpreadFire();
                 // Marking the caught block stops fresh fire from spreading again in the same
                 // sweep.
-                fires[0].item.hasAlreadyMoved = true;
+                flammables[0].item.hasAlreadyMoved = true;
             }
 
             bMoved = true;
@@ -171,8 +171,8 @@ public class csAgentManager : MonoBehaviour {
                        sThisMove == "Diagonally") {
                 // Distances to the player are compared per axis using
                 // csHelpers.getShortestDistance.
-                var dirr = csHelpers.getShortestDistance(thisBlock.slot.r, csGirl.r);
-                var dirc = csHelpers.getShortestDistance(thisBlock.slot.c, csGirl.c);
+                var dr = csHelpers.getShortestDistance(thisBlock.slot.r, csGirl.r);
+                var dc = csHelpers.getShortestDistance(thisBlock.slot.c, csGirl.c);
                 for (var i = 0; i < blPossibleDests.Count; i++) {
                     blDestination = blPossibleDests[i];
                     var dr2 = csHelpers.getShortestDistance(blDestination.slot.r, csGirl.r);
@@ -181,14 +181,14 @@ public class csAgentManager : MonoBehaviour {
                     if (sThisMove == "Seek") {
                         // Seek takes the first candidate that closes either axis; Flee the first
                         // that widens either.
-                        if (dr2 < dirr || dc2 < dirc) {
+                        if (dr2 < dr || dc2 < dc) {
                             csBlock.MoveItemIntoBlock(thisBlock, blDestination);
 
                             bMoved = true;
                             break;
                         }
                     } else if (sThisMove == "Flee") {
-                        if (dr2 > dirr || dc2 > dirc) {
+                        if (dr2 > dr || dc2 > dc) {
                             csBlock.MoveItemIntoBlock(thisBlock, blDestination);
 
                             bMoved = true;
@@ -196,13 +196,13 @@ public class csAgentManager : MonoBehaviour {
                         }
                     } else if (sThisMove == "Knight") {
                         // Knight accepts equal total distance, Diagonally needs a strict decrease.
-                        if (dr2 + dc2 <= dirr + dirc) {
+                        if (dr2 + dc2 <= dr + dc) {
                             csBlock.MoveItemIntoBlock(thisBlock, blDestination);
                             bMoved = true;
                             break;
                         }
                     } else if (sThisMove == "Diagonally") {
-                        if (dr2 + dc2 < dirr + dirc) {
+                        if (dr2 + dc2 < dr + dc) {
                             csBlock.MoveItemIntoBlock(thisBlock, blDestination);
                             bMoved = true;
                             break;
@@ -308,10 +308,10 @@ public class csAgentManager : MonoBehaviour {
 
     public static void CatEscape(csBlock block) {
         var bFoundEs = false;
-        var rcs = csHelpers.Get8Neighs(block);
+        var neighbours = csHelpers.Get8Neighs(block);
         // Looks through all eight neighbours, sides and diagonals, and the first suitable cell wins.
-        for (var i = 0; i < rcs.Count; i++) {
-            var neigh = rcs[i];
+        for (var i = 0; i < neighbours.Count; i++) {
+            var neigh = neighbours[i];
             var success = neigh.item.blockTypeName == csStatics.blockTypeNames.Empty &&
                           neigh.floor.blockTypeName != csStatics.blockTypeNames.Water &&
                           neigh.floor.blockTypeName != csStatics.blockTypeNames.Void && !neigh.item.containsCat;

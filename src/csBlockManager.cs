@@ -176,15 +176,15 @@ public class csBlockManager : MonoBehaviour {
         // Cache neighboring slots for speedy access
         for (int ir = 0; ir < levelSize; ir++) {
             for (int ic = 0; ic < levelSize; ic++) {
-                csSlot s2 = slots[ir][ic];
+                csSlot s = slots[ir][ic];
 
                 // Neighbour indices wrap around through constrainWrapBc, so edge slots link to the
                 // opposite edge.
-                s2.neighUp = slots[csHelpers.constrainWrapBc(ir - 1)][ic];
-                s2.neighRight = slots[ir][csHelpers.constrainWrapBc(ic + 1)];
-                s2.neighDown = slots[csHelpers.constrainWrapBc(ir + 1)][ic];
-                s2.neighLeft = slots[ir][csHelpers.constrainWrapBc(ic - 1)];
-                s2.neighs = new List<csSlot> { s2.neighUp, s2.neighRight, s2.neighDown, s2.neighLeft };
+                s.neighUp = slots[csHelpers.constrainWrapBc(ir - 1)][ic];
+                s.neighRight = slots[ir][csHelpers.constrainWrapBc(ic + 1)];
+                s.neighDown = slots[csHelpers.constrainWrapBc(ir + 1)][ic];
+                s.neighLeft = slots[ir][csHelpers.constrainWrapBc(ic - 1)];
+                s.neighs = new List<csSlot> { s.neighUp, s.neighRight, s.neighDown, s.neighLeft };
             }
         }
 
@@ -226,13 +226,13 @@ public class csBlockManager : MonoBehaviour {
         return count;
     }
 
-    public static int GetCount_ByRole(csStatics.blockTypeRoles btr, bool kot = false) {
+    public static int GetCount_ByRole(csStatics.blockTypeRoles btr, bool killsOnTouchOnly = false) {
         int count = 0;
         for (int ir = 0; ir < levelSize; ir++) {
             for (int ic = 0; ic < levelSize; ic++) {
                 csBlock b = slots[ir][ic].block;
                 if (b.item.role == btr)
-                    if (!kot || b.item.killsOnTouch) count++;
+                    if (!killsOnTouchOnly || b.item.killsOnTouch) count++;
             }
         }
         return count;

@@ -173,7 +173,7 @@ public class csBlockInteractions : MonoBehaviour
 			csBlockManager.slots[r1][c1].block.movedAction();
 			// With no fixed tile the line wraps fully: the first item is saved and written to the
 			// last slot after everything else shifts along.
-			csStatics.blockTypeNames iFellowItemType = csBlockManager.slots[r1][c1].block.item.blockTypeName;
+			csStatics.blockTypeNames firstItemType = csBlockManager.slots[r1][c1].block.item.blockTypeName;
 			for (int i = 0; i < csBlockManager.levelSize - 1; i++)
 			{
 				r1 = arPair[i][0]; c1 = arPair[i][1];
@@ -189,7 +189,7 @@ public class csBlockInteractions : MonoBehaviour
 				}
 			}
 			r1 = arPair[csBlockManager.levelSize - 1][0]; c1 = arPair[csBlockManager.levelSize - 1][1];
-			csBlockManager.slots[r1][c1].block.item.SetItemType(iFellowItemType);
+			csBlockManager.slots[r1][c1].block.item.SetItemType(firstItemType);
 		}
 
 		// Only the shifted column or row and its two neighbours are redrawn.
@@ -595,8 +595,8 @@ public class csBlockInteractions : MonoBehaviour
 			}
 			else
 			{
-				if (csBlockManager.slots[newR][newC].block.item.blockTypeName == csStatics.blockTypeNames.Empty || //Empty
-					csBlockManager.slots[newR][newC].block.item.squashable
+				if (bl.item.blockTypeName == csStatics.blockTypeNames.Empty || //Empty
+					bl.item.squashable
 					)
 				{
 					blocksButOne = s - 1; break;
@@ -615,8 +615,8 @@ public class csBlockInteractions : MonoBehaviour
 				newR = csHelpers.constrainWrapBc(r + (int)v.y * blocksButOne);
 				newC = csHelpers.constrainWrapBc(c + (int)v.x * blocksButOne);
 				int newerR = csHelpers.constrainWrapBc(newR + (int)v.y);
-				int newerrC = csHelpers.constrainWrapBc(newC + (int)v.x);
-				csBlock.MoveItemIntoBlock(csBlockManager.slots[newR][newC].block, csBlockManager.slots[newerR][newerrC].block);
+				int newerC = csHelpers.constrainWrapBc(newC + (int)v.x);
+				csBlock.MoveItemIntoBlock(csBlockManager.slots[newR][newC].block, csBlockManager.slots[newerR][newerC].block);
 			}
 			bool bSquashPlayer = false;
 			// Move from the far end back toward curBlock so each tile lands in a slot already

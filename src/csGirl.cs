@@ -137,12 +137,12 @@ public partial class csGirl : MonoBehaviour
     /// </summary>
     public static int GetGirlsHeight(csBlock curBlock)
     {
-        float num = curBlock.item.height;
+        float height = curBlock.item.height;
         if (curBlock.floor.floorHeight < 0)
         {
-            num = curBlock.floor.floorHeight;
+            height = curBlock.floor.floorHeight;
         }
-        return (int)num;
+        return (int)height;
     }
     /// <summary>
     /// Called once per game tick. The burn countdown and the stealth flicker both advance by one
@@ -274,14 +274,14 @@ public partial class csGirl : MonoBehaviour
     {
         if (_isMoving) { return; }
         csBlock curBlk = GetBlock();
-        Vector2 vectorFromDirNumber = csHelpers.GetVectorFromDirNumber(dir);
+        Vector2 dirVector = csHelpers.GetVectorFromDirNumber(dir);
         // The row index comes from the direction vector's y and the column from its x. Both wrap
         // around the board edge, so stepping off one side lands on the opposite side.
-        int cDiff = csHelpers.constrainWrapBc(r + (int)vectorFromDirNumber.y);
-        int rDiff = csHelpers.constrainWrapBc(c + (int)vectorFromDirNumber.x);
+        int nextR = csHelpers.constrainWrapBc(r + (int)dirVector.y);
+        int nextC = csHelpers.constrainWrapBc(c + (int)dirVector.x);
 
         // slots is indexed [row][column], the same way GetBlock reads it.
-        csBlock nextBlk = csBlockManager.slots[cDiff][rDiff].block;
+        csBlock nextBlk = csBlockManager.slots[nextR][nextC].block;
         bool moveAllowed = true;
 
         bool rotateOnPassiveFail = false;
@@ -392,7 +392,7 @@ public partial class csGirl : MonoBehaviour
                     else
                     {
                         moveAllowed = true;
-                        csBlock toBlock = csBlockInteractions.Jump(curBlk, vectorFromDirNumber);
+                        csBlock toBlock = csBlockInteractions.Jump(curBlk, dirVector);
                         if (toBlock != null)
                         {
                             nextBlk = toBlock;
@@ -513,7 +513,7 @@ public partial class csGirl : MonoBehaviour
             // These two fields are handed over to the RollBlocksDelay coroutine, which reads them
             // after it starts. They must be set before it is launched.
             rollBlocks_slotDiff = csHelpers.GetVecBetweenBlocks(curBlk, nextBlk);
-            rollBlocks_travelDir = vectorFromDirNumber;
+            rollBlocks_travelDir = dirVector;
             // The girl's own r and c are not changed here. Only the coroutine started here carries
             // out the step.
             rollBlocks_coroutine = csMain._.StartCoroutine(RollBlocksDelay());
@@ -696,9 +696,9 @@ public partial class csGirl : MonoBehaviour
     {
         // A whole screen is 11 units. The girl and the camera move by the same amount, so she
         // keeps her place on screen.
-        Vector3 vec3 = new Vector3(vec.x * 11f, vec.y * 11f, 0);
-        go.transform.localPosition += vec3;
-        Camera.main.transform.position += vec3;
+        Vector3 offset = new Vector3(vec.x * csBlockManager.screenSizeMetres, vec.y * csBlockManager.screenSizeMetres, 0);
+        go.transform.localPosition += offset;
+        Camera.main.transform.position += offset;
     }
     public static void ArrivedInNewBlock()
     {
@@ -907,7 +907,7 @@ public partial class csGirl : MonoBehaviour
         Debug.Log("CoGirlFall");
         // 30 frames at 0.3 each moves her 9 units along +z, away from the camera. The fall stops
         // early if play is left.
-        for (int num = 0; num < 30; num++)
+        for (int frame = 0; frame < 30; frame++)
         {
             go.transform.position += new Vector3(0f, 0f, 0.3f);
             if(csPanelManager.panelState != csPanelManager.PanelStates.Playing)

@@ -226,8 +226,8 @@ public class csPowerManager : MonoBehaviour
 		// Every gain moves the selector to that power's pair, even when it was already owned. The
 		// two-powers prompt shows once more than one pair has any power.
 		ChangeCurrentPowerPair(ap.parentPair.index);
-		int count = ActivePowerPairsList.Count((ActivePowerPair x) => x.aAction.available || x.bAction.available);
-		if(count > 1)
+		int ownedPairCount = ActivePowerPairsList.Count(pair => pair.aAction.available || pair.bAction.available);
+		if(ownedPairCount > 1)
 		{
 			csPanelManager._.ShowPrompt(csDialogs.promptNames.TwoPowers);
 		}
@@ -276,11 +276,11 @@ public class ActivePowerPair
 	public ActivePower aAction;
 	public ActivePower bAction;
 	public int index;
-	public ActivePowerPair(csPowerManager.ActivePowerPairNames pairName, csPowerManager.ActivePowerNames aAction, csPowerManager.ActivePowerNames bAction, int index)
+	public ActivePowerPair(csPowerManager.ActivePowerPairNames pairName, csPowerManager.ActivePowerNames aName, csPowerManager.ActivePowerNames bName, int index)
 	{
 		this.name = pairName;
-		this.aAction = new ActivePower(this, aAction);
-		this.bAction = new ActivePower(this, bAction);
+		this.aAction = new ActivePower(this, aName);
+		this.bAction = new ActivePower(this, bName);
 		this.index = index;
 	}
 	public void SetCurrent()

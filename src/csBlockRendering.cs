@@ -222,12 +222,12 @@ public class csBlockRendering : MonoBehaviour {
         for (int i = 0; i < csBlockRendering.quadrantCount; i++) {
             // The trap prefab must have its two jaw transforms as the first two children of its
             // first child.
-            Transform laws1 = block.goItems[i].transform.GetChild(0).transform.GetChild(0);
-            Transform laws2 = block.goItems[i].transform.GetChild(0).transform.GetChild(1);
+            Transform jaws1 = block.goItems[i].transform.GetChild(0).transform.GetChild(0);
+            Transform jaws2 = block.goItems[i].transform.GetChild(0).transform.GetChild(1);
 
             // Render!
-            laws1.rotation = Quaternion.Lerp(rotStart1, rotEnd1, angAmt);
-            laws2.rotation = Quaternion.Lerp(rotStart2, rotEnd2, angAmt);
+            jaws1.rotation = Quaternion.Lerp(rotStart1, rotEnd1, angAmt);
+            jaws2.rotation = Quaternion.Lerp(rotStart2, rotEnd2, angAmt);
         }
     }
 
@@ -246,14 +246,14 @@ public class csBlockRendering : MonoBehaviour {
         }
     }
 
-    public static void Render_BlockSize(csBlock block, float height) {
-        height = Mathf.Min(height, 1);  // so it can't get higher than 1
+    public static void Render_BlockSize(csBlock block, float size) {
+        size = Mathf.Min(size, 1);  // so it can't get higher than 1
 
-        float hgt = height * csBlockManager.blockSize; // ie. 0 to 1
+        float scale = size * csBlockManager.blockSize; // ie. 0 to 1
 
         for (int i = 0; i < csBlockRendering.quadrantCount; i++) {
             block.goItems[i].transform.localScale
-                = new Vector3(hgt, hgt, hgt);
+                = new Vector3(scale, scale, scale);
         }
     }
 
@@ -494,14 +494,14 @@ public class csBlockRendering : MonoBehaviour {
     }
 
     public static void ShowRubbleEffect(Vector3 pos) {
-        GameObject goBurn = Instantiate(Resources.Load<GameObject>("Prefabs/RubbleEffect"));
-        goBurn.transform.position = pos;
-        goBurn.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
+        GameObject goRubble = Instantiate(Resources.Load<GameObject>("Prefabs/RubbleEffect"));
+        goRubble.transform.position = pos;
+        goRubble.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
     }
     public static void ShowSplinterEffect(Vector3 pos) {
-        GameObject goBurn = Instantiate(Resources.Load<GameObject>("Prefabs/SplinterEffect"));
-        goBurn.transform.position = pos;
-        goBurn.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
+        GameObject goSplinter = Instantiate(Resources.Load<GameObject>("Prefabs/SplinterEffect"));
+        goSplinter.transform.position = pos;
+        goSplinter.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
     }
 }
 

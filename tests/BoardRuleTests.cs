@@ -1,4 +1,4 @@
-// Job 7: the board's own rules, turn by turn, on small boards (the girl in the centre; the board
+// The board's own rules, turn by turn, on small boards (the girl in the centre; the board
 // rolls under her, so after a step everything shifts one cell the other way).
 using System.Collections.Generic;
 using System.Linq;
@@ -48,10 +48,10 @@ public class BoardRuleTests : GameTest
             string.Concat(Enumerable.Range(0, n).Select(c => "OVHB"[(int)B(r, c).LaserStatus]))));
     }
 
-    // ---- job 7 -------------------------------------------------------------------------------
+    // ---- turns -------------------------------------------------------------------------------
 
     [Fact]
-    public void Job7_TheBoardTakesATurnEachSecondAfterTheGrace()
+    public void TheBoardTakesATurnEachSecondAfterTheGrace()
     {
         PlayRows("fD   ", "     ", "     ", "     ", "  b  ");
         string[] start = Board();

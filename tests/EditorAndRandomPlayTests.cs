@@ -1,4 +1,4 @@
-// The level editor and random play (jobs 11 and 12 of shared/JOBS.md), and the random play rules:
+// The level editor and random play, and the random play rules:
 // stages and lives.
 using System.Linq;
 using UnityEngine;

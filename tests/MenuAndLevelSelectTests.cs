@@ -1,4 +1,4 @@
-// The menu, the level select panel of the Game scene and the island level select scene (jobs 2-4),
+// The menu, the level select panel of the Game scene and the island level select scene,
 // then the island's rules: moves, gateway unlocks and which levels are open.
 using System.Linq;
 using UnityEngine;
@@ -66,7 +66,7 @@ public class MenuAndLevelSelectTests : GameTest
         return output.Split('\n').FirstOrDefault(l => l.StartsWith(Island + "Text_SelectedLevel: ")) ?? "";
     }
 
-    // Job 2: Play is refused in the first two seconds (here while the intro plays), then runs the
+    // Play is refused in the first two seconds (here while the intro plays), then runs the
     // opening scene, which ends by itself on the level select panel.
     [Fact]
     public void MenuPlayRunsTheOpeningSceneIntoTheLevelSelectPanel()
@@ -83,7 +83,7 @@ public class MenuAndLevelSelectTests : GameTest
         Assert.Contains(Select + "SelectedLevel: Level: 1 | Wrap Artist | Difficulty: 1", output);
     }
 
-    // Job 2: Options, Editor, Random play and About open their panels and Back returns to the menu;
+    // Options, Editor, Random play and About open their panels and Back returns to the menu;
     // the bear run scene comes back to it; Quit ends the host.
     [Fact]
     public void MenuButtonsSwitchPanelsAndQuitEndsTheGame()
@@ -114,7 +114,7 @@ public class MenuAndLevelSelectTests : GameTest
         Assert.True(Host.Done);
     }
 
-    // Job 3: one button per level, the selection pink, levels of status 1 green, the rest white;
+    // One button per level, the selection pink, levels of status 1 green, the rest white;
     // a click selects and describes the level, Back goes to the menu, Play starts the level.
     [Fact]
     public void LevelSelectPanelPicksAndPlaysALevel()
@@ -137,7 +137,7 @@ public class MenuAndLevelSelectTests : GameTest
         Assert.Contains("analytics: LevelStart NiceToBePopular", output);
     }
 
-    // Issue 8: after a round in the editor or in random play, the level select panel's Play (Space)
+    // After a round in the editor or in random play, the level select panel's Play (Space)
     // still plays the chosen standard level, not the last mode's board.
     [Fact]
     public void LevelSelectPlaysAStandardLevelAfterEditorOrRandomPlay()
@@ -164,7 +164,7 @@ public class MenuAndLevelSelectTests : GameTest
         Assert.Contains(Side + "LevelName: " + title, output);
     }
 
-    // Job 4: after a won level Next opens the islands on it with its text and the saved progress;
+    // After a won level Next opens the islands on it with its text and the saved progress;
     // arrows move, a locked level is refused, Space plays an open one.
     [Fact]
     public void AfterAWinNextOpensTheIslandsWhereSpacePlaysAnOpenLevel()
@@ -186,7 +186,7 @@ public class MenuAndLevelSelectTests : GameTest
         Assert.Contains(Side + "LevelName: Iced Ink", output);
     }
 
-    // Job 4: the three hints show one per visit, in order, then none; Escape goes back to the menu.
+    // The three hints show one per visit, in order, then none; Escape goes back to the menu.
     [Fact]
     public void IslandHintsShowOnceEachAndEscapeReturnsToTheMenu()
     {

@@ -1,4 +1,4 @@
-// The panels around play (jobs 9, 10 and 14 of shared/JOBS.md, and csPanelManager.changePanel):
+// The panels around play and csPanelManager.changePanel:
 // hints, prompts, help, pause, zoom, options and progress, sound and music.
 using System.IO;
 using System.Linq;

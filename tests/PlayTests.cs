@@ -1,4 +1,4 @@
-// Playing a standard level (jobs 5, 6 and 13) and the step that rolls the board under the girl:
+// Playing a standard level and the step that rolls the board under the girl:
 // directions, wrapping, climbing, ice, force arrows, jumps, water, winning and losing.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Job 8, powers: picking them up, using the current pair with Z/X, cycling pairs with Q/A, the
+// Powers: picking them up, using the current pair with Z/X, cycling pairs with Q/A, the
 // passives, and the trap and wall counts on the side panel; then each pair's and passive's rule.
 using System.Linq;
 using Xunit;

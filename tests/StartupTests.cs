@@ -4,7 +4,7 @@ using Xunit;
 
 public class StartupTests : GameTest
 {
-    // Job 1: the block types and the 162 levels load; the intro can't be skipped in its first 60
+    // The block types and the 162 levels load; the intro can't be skipped in its first 60
     // frames, then Space ends it on the Menu panel (demo warning) with the main music playing.
     [Fact]
     public void IntroPlaysIntoTheMenu()
